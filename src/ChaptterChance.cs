@@ -1,0 +1,64 @@
+using UnityEngine;
+
+/// <summary>
+/// Chapter pack pager: one object shown at a time, its index saved under "ChChance".
+/// </summary>
+public class ChaptterChance : MonoBehaviour {
+
+    public GameObject[] objects;
+    public GameObject ChappterPanel; 
+    public static ChaptterChance instance;
+
+    public int m_CurrentActiveObject;
+
+
+    private void Start()
+    {
+        instance = null;
+        instance = this;
+        m_CurrentActiveObject = PlayerPrefs.GetInt("ChChance");
+
+        Activate();
+    }
+    public void NextEnable()
+    {
+        m_CurrentActiveObject++;
+        // Also picks the goal set ChapterSelect will use.
+        ChapterSelect.instance.Chapter_Id = m_CurrentActiveObject;
+        Activate();
+    }
+    public void BackEnable()
+    {
+        // Going below 0 is not wrapped, so no object shows and a negative index is saved.
+        m_CurrentActiveObject--;
+        ChapterSelect.instance.Chapter_Id = m_CurrentActiveObject;
+        Activate();
+    }
+
+    public void Activate()
+    {
+        // Any index at or past the end wraps to 0; with 3 objects, 3 becomes 0.
+        int m_CurrentActiveObject = this.m_CurrentActiveObject >= objects.Length ? 0 : this.m_CurrentActiveObject;
+
+        for (int i = 0; i < objects.Length; i++)
+        {
+            objects[i].SetActive(i == m_CurrentActiveObject);
+        }
+
+        this.m_CurrentActiveObject = m_CurrentActiveObject;
+        PlayerPrefs.SetInt("ChChance", m_CurrentActiveObject);
+    }
+    public void ButtonEvents(string EVENT)
+    {
+        switch (EVENT)
+        {
+            case "ChappterEnable":
+                ChappterPanel.SetActive(true);
+                Activate();
+                break;
+            case "ChappterFalse":
+                ChappterPanel.SetActive(false);
+                break;
+        }
+    }
+}

@@ -1,0 +1,19 @@
+using UnityEngine;
+
+/// <summary>
+/// Must sit on a Camera, because OnPreRender and OnPostRender fire only there.
+/// </summary>
+[ExecuteInEditMode]
+public class FogLayer : MonoBehaviour
+{
+    public bool isFog;
+    private void OnPreRender()
+    {
+        RenderSettings.fog = isFog;
+    }
+
+    private void OnPostRender()
+    {
+        RenderSettings.fog = isFog;
+    }
+}

@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class OpenClose : MonoBehaviour
+{
+    public GameObject OpenFile;
+
+    public void Open()
+    {
+        OpenFile.SetActive(true);
+    }
+    public void Close()
+    {
+        OpenFile.SetActive(false);
+    }
+}

@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class PointTest : MonoBehaviour
+{
+    void Start()
+    {
+    }
+
+    void Update()
+    {
+    }
+}

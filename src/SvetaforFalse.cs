@@ -1,0 +1,9 @@
+using UnityEngine;
+
+/// <summary>
+/// Holds a RedAniamtion reference and defines no behaviour of its own.
+/// </summary>
+public class SvetaforFalse : MonoBehaviour
+	{
+		private RedAniamtion redanimation;
+	}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class TestIntance : MonoBehaviour
+{
+    public static TestIntance instance;
+
+    public void Fenrodor() 
+    {
+        Debug.Log("inIsleyir");
+    }
+}

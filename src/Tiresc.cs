@@ -1,0 +1,52 @@
+using UnityEngine;
+
+
+/// <summary>
+/// Third copy of the tyre pager using "TiresPref"; arrays of different lengths can wrap the shared
+/// index differently.
+/// </summary>
+public class TiresC : MonoBehaviour
+{
+
+    public GameObject[] objects;
+
+    public static TiresC instance;
+
+    private int m_CurrentActiveObject;
+
+
+    private void Start()
+    {
+        instance = null;
+        instance = this;
+        m_CurrentActiveObject = PlayerPrefs.GetInt("TiresPref");
+
+        Activate();
+
+    }
+    public void NextEnable()
+    {
+        m_CurrentActiveObject++;
+        Activate();
+    }
+    public void BackEnable()
+    {
+        // Negatives are kept and hide every object.
+        m_CurrentActiveObject--;
+        Activate();
+    }
+
+    public void Activate()
+    {
+        // An index past the end wraps to 0.
+        int m_CurrentActiveObject = this.m_CurrentActiveObject >= objects.Length ? 0 : this.m_CurrentActiveObject;
+
+        for (int i = 0; i < objects.Length; i++)
+        {
+            objects[i].SetActive(i == m_CurrentActiveObject);
+        }
+
+        this.m_CurrentActiveObject = m_CurrentActiveObject;
+        PlayerPrefs.SetInt("TiresPref", m_CurrentActiveObject);
+    }
+}

@@ -1,0 +1,23 @@
+using UnityEngine;
+
+public class Tutorial : MonoBehaviour
+{
+
+    public GameObject Kill;
+    public void Awake()
+    {
+        if (PlayerPrefs.GetInt("FirstEnter3") == 1)
+        {
+            Close();
+        }
+        else
+        {
+            Invoke("Open", 2f);
+            PlayerPrefs.SetInt("FirstEnter3", 1);
+        }
+    }
+    public void Close()
+    {
+        Kill.SetActive(false);
+    }
+}

@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class instancePreess : MonoBehaviour
+{
+   public void Pressas() 
+   {
+       TestIntance.instance.Fenrodor();
+       
+   }
+
+   void Update()
+   {
+   }
+}
