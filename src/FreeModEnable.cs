@@ -7,6 +7,11 @@ public class FreeModEnable : MonoBehaviour
     public GameObject A, B,PulYoxdu,Alindi;
     int FreeFiyat = 5500;
 
+    void Awake()
+    {
+        instance = this;
+    }
+
     // Start is called before the first frame update
     public void Start()
     {

@@ -4,17 +4,12 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using System.Linq;
-using Zenject;
-using ExitGames.Client.Photon;
-using UnityEngine.Networking;
 using System.Text;
 using UnityEngine.Purchasing;
 using System;
 using TMPro;
-using MB_Lib;
 using Newtonsoft.Json;
 using UnityEngine.Advertisements;
-using Ad_System;
 
 public class MainMenuManager : MonoBehaviour
 {

@@ -42,7 +42,7 @@ public class Missions : MonoBehaviour
             MissionsStartPanel.SetActive(true);
             SText.text = "1 Tane Müşteri Al teslim et";
             PlayerPrefs.SetInt("GorevBittdi1", 0);
-            if (PlayerPrefs.GetInt("TotalCustomer") == 1)
+            if (ZPlayerPrefs.GetInt("TotalCustomer") == 1)
             {
                 PlayerPrefs.SetInt("GorevBittdi1", 1);
             }

@@ -14,7 +14,7 @@ public class MissonManager : MonoBehaviour
     {
         // This runs every frame, so while TotalCustomer stays 1 the finish panel is reactivated
         // even after OkeyFinis closes it.
-        if (PlayerPrefs.GetInt("TotalCustomer")==1)
+        if (ZPlayerPrefs.GetInt("TotalCustomer")==1)
         {
             FinisPanelEnable();
         }

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using SlipStreamer;
 using System.Xml.Serialization;
 
 /// <summary>
@@ -110,7 +109,7 @@ public class PlayTuning : MonoBehaviour
             Cars[3].CamberRear = ZPlayerPrefs.GetFloat("CamberRear3");
             Cars[3].FrontMaximumBreakTorque = ZPlayerPrefs.GetFloat("BrakesFront3");
             Cars[3].RearMaximumBreakTorque = ZPlayerPrefs.GetFloat("BrakesRear3");
-            Cars[3].FrontMaximumHandbreakBreakTorque = ZPlayerPrefs.GetFloat("HandbreakFron3t");
+            Cars[3].FrontMaximumHandbreakBreakTorque = ZPlayerPrefs.GetFloat("HandbreakFront3");
             Cars[3].RearMaximumHandbreakBreakTorque = ZPlayerPrefs.GetFloat("HandbreakRear3");
             WheelInt = ZPlayerPrefs.GetInt("WheelInt3");
         }

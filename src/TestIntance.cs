@@ -4,6 +4,11 @@ public class TestIntance : MonoBehaviour
 {
     public static TestIntance instance;
 
+    void Awake()
+    {
+        instance = this;
+    }
+
     public void Fenrodor() 
     {
         Debug.Log("inIsleyir");

@@ -16,6 +16,10 @@ public class Tutorial : MonoBehaviour
             PlayerPrefs.SetInt("FirstEnter3", 1);
         }
     }
+    public void Open()
+    {
+        Kill.SetActive(true);
+    }
     public void Close()
     {
         Kill.SetActive(false);

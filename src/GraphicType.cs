@@ -1,0 +1,6 @@
+public enum GraphicType
+{
+    High,
+    Medium,
+    Low
+}
