@@ -267,8 +267,8 @@ public class PedestrianSystem : MonoBehaviour
                     revenueCoin = 0f;
 
                     MusteriAlindimi = true;
-                    // -100 is below both the XP check (> -1) and the cash check (> -10), so only
-                    // the added seconds pop up.
+                    // -100 is below both the XP check (> -1) and the cash checks (> -10), so only
+                    // the added seconds pop up and no cash is saved.
                     StartCoroutine(Displays(CustomerTime_Take, -100, -100));
                     NaviMiniMap(PlayerCar.position, Pedestrian_Place.position);
 					
@@ -487,7 +487,8 @@ public class PedestrianSystem : MonoBehaviour
         yield return new WaitForSeconds(0.8f);
 
         // The cast drops the fraction: a fare of 40.5 adds 40.
-        ZPlayerPrefs.SetInt("Cash", ZPlayerPrefs.GetInt("Cash") + (int)revenue);
+        if(revenue > -10)
+            ZPlayerPrefs.SetInt("Cash", ZPlayerPrefs.GetInt("Cash") + (int)revenue);
         if(_xp > -1)
         {
             if(LanguageManager.instance.CurLanguage == 0)

@@ -66,11 +66,7 @@ namespace UnityEngine
         public static T Asset<T>(T template) where T : Object
         {
             GameObject go = template as GameObject ?? (template as Component)?.gameObject;
-            foreach (Transform t in go.GetComponentsInChildren<Transform>())
-            {
-                t.gameObject.isAsset = true;
-                objects.Remove(t.gameObject);
-            }
+            foreach (Transform t in go.GetComponentsInChildren<Transform>()) t.gameObject.isAsset = true;
             return template;
         }
 
@@ -101,13 +97,13 @@ namespace UnityEngine
             time += FrameTime * Time.timeScale;
             GuiLabels.Clear();
 
-            Physics.Step();
             foreach (MonoBehaviour b in Behaviours())
                 if (!b.started && b.awoken && b.isActiveAndEnabled && !b.destroyed)
                 {
                     b.started = true;
                     if (Send(b, "Start") is IEnumerator routine) b.StartCoroutine(routine);
                 }
+            Physics.Step();
             Run("Update");
             RunInvokes();
             RunCoroutines();
@@ -161,7 +157,7 @@ namespace UnityEngine
             return null;
         }
 
-        internal static void LogException(Exception e)
+        public static void LogException(Exception e)
         {
             Exceptions.Add(e);
             Debug.LogError(e.GetType().Name + ": " + e.Message + "\n" + e.StackTrace);
@@ -215,7 +211,7 @@ namespace UnityEngine
         {
             foreach (GameObject go in objects.ToList())
             {
-                if (go.destroyed || !go.activeInHierarchy) continue;
+                if (go.destroyed || go.isAsset || !go.activeInHierarchy) continue;
                 if (go is T g) yield return g;
                 foreach (Component c in go.components.ToList())
                     if (c is T t && !c.destroyed) yield return t;
