@@ -61,25 +61,20 @@ public static class GarageScene
 
         var intro = Add<DrivingStart>("DrivingStart");
         intro.NameText = nameField;
+        Hidden(intro, "PanelStartP", "PanelAnimationP");
         nameField.onEndEdit.AddListener(_ => menu.OnNameTextChanged());
         nameField.onEndEdit.AddListener(_ => intro.OnNameTextChanged());
         var names = Add<nameGenerator>("NameGenerator");
         intro.NGen = names;
         Add<Tutorial>("Tutorial").Kill = Obj("TutorialPanel", null, false);
-        var flag = Add<Flag>("Flag");
-        flag.Brazil = Obj("Brazil", null, false);
-        flag.Germany = Obj("Germany", null, false);
-        flag.Turkey = Obj("Turkey", null, false);
-        flag.United_States = Obj("United_States", null, false);
-        flag.Russian = Obj("Russian", null, false);
-        flag.Ukrainian = Obj("Ukrainian", null, false);
-        flag.Belarusian = Obj("Belarusian", null, false);
-        Add<AnimationPlayEditor>("AnimationPlayEditor");
+        Hidden(Add<Flag>("Flag"), "Brazil", "Germany", "Turkey", "United_States", "Russian", "Ukrainian", "Belarusian");
+        Hidden(Add<AnimationPlayEditor>("AnimationPlayEditor"), "ButtonOFF");
 
         Add<DailyBonusSystem>("DailyBonus");
 
         // Garage tuning: panels, sliders with their step buttons and the wheel pagers.
         var tuning = Add<TuningSelect>("TuningSelect");
+        Hidden(tuning, "Engine", "Transmission", "Suspensions", "Brakes", "Tires", "Body", "SuspensionsBig", "CamberBig", "TuningPanel");
         var garageTuning = Add<GameSettingsInstance>("GameSettingsInstance");
         garageTuning.Tuning = tuning;
         garageTuning.Power = TuningSlider("Power", 0.5f, 1.5f, 1f, 0.1f);
@@ -99,7 +94,10 @@ public static class GarageScene
         // Rewards, offers, shop and social.
         Add<RewaredPack>("RewaredPack");
         var panels = Add<Panels>("Panels");
+        Hidden(panels, "StarterPackPanel", "ShopPanel", "FreeCashPanel", "RewaredPanel", "ClosePanel");
         var offers = Add<Teklfiler>("Teklfiler");
+        Hidden(offers, "LittlePack", "MediumPack", "RemoveAdsPack", "StarterPack", "FreeCashPanel", "RewaredFreeCash", "RewaredFreeXP",
+            "RewaredUnlimitedGame", "RewaredFreeMod", "RewaredFreeCar0", "RewaredCashPack0", "RewaredFreeCar1", "RewaredCashPack1");
         offers.panel = panels;
         Add<FreeCashBottomAds>("FreeCashBottomAds").PanelKod = panels;
         Add<BannerScript>("Banner");
@@ -140,8 +138,9 @@ public static class GarageScene
         WithButton("ButtonSound").AddComponent<PlaySound>()._audio = Clip("Click", 0.2f);
 
         // Network checks and the online counters.
-        Add<NetworkCheck>("NetworkCheck");
+        Hidden(Add<NetworkCheck>("NetworkCheck"), "Online", "Purchase");
         var internet = Add<ConrolInternet>("ConrolInternet");
+        Hidden(internet, "Online", "Purchase", "TopUser");
         Add<RandomName>("RandomName").NetCheck = internet;
         var purchases = Add<RandomPurchase>("RandomPurchase");
         purchases.objects = Many("RecentPurchase", 5, false);
@@ -156,6 +155,7 @@ public static class GarageScene
         // Career, free mode and challenge.
         var packs = Add<ChaptterChance>("ChaptterChance");
         packs.objects = Many("ChapterPack", 3, false);
+        Hidden(packs, "ChappterPanel");
         Add<ChChance>("ChChance").objects = Many("Chapter", 10, false);
         var chapters = Add<ChapterSelect>("ChapterSelect");
         for (int i = 0; i < 3; i++)
@@ -168,10 +168,13 @@ public static class GarageScene
             chapters.Cash.Add(new ChapterSelect.Game_Cash { CashCheck = 150 * (i + 1) });
             chapters.Challance.Add(new ChapterSelect.Game_Challance { ChallanceCheck = i + 1 });
         }
-        Add<Benzin>("Benzin");
+        var fuel = Add<Benzin>("Benzin");
+        Hidden(fuel, "CarSelect", "StartPanel", "NotFuel", "PulYoxdu", "GasPanel");
+        fuel.ChapterPanel = packs.ChappterPanel;
         Add<CarCheck>("CarCheck").CarPack = Many("CarSlot", CarCount - 1, false);
-        Add<FreeModEnable>("FreeModEnable");
+        Hidden(Add<FreeModEnable>("FreeModEnable"), "B", "PulYoxdu", "Alindi");
         var challenge = Add<ChallanceGarage>("ChallanceGarage");
+        Hidden(challenge, "ChallancePanel", "ChallanceSelect", "ChallanceLoading", "PulYoxdu");
         challenge.DrStart = intro;
         challenge.unityAds = rewardedAds;
         Set(challenge, "Loading", loading);
@@ -183,8 +186,8 @@ public static class GarageScene
         // Small helpers on the menu's buttons.
         Add<CashSystem>("CashSystem");
         Add<DeleteAll>("DeleteAll");
-        Add<OpenClose>("OpenClose");
-        Add<ButtonTest>("ButtonTest");
+        Hidden(Add<OpenClose>("OpenClose"), "OpenFile");
+        Hidden(Add<ButtonTest>("ButtonTest"), "Deneme");
         Add<CloseDialog>("CloseDialog");
         Add<TestIntance>("TestIntance");
         Add<instancePreess>("instancePreess");
@@ -203,9 +206,4 @@ public static class GarageScene
         buttons.MainInt = step;
         return slider;
     }
-
-    /// <summary>Sets a private inspector field, as the scene file does.</summary>
-    public static void Set(object script, string field, object value) =>
-        script.GetType().GetField(field, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public)
-            .SetValue(script, value);
 }

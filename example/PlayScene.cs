@@ -37,13 +37,10 @@ public static class PlayScene
         var crash = Add<Criminal_Crash>("CrashScript");
         crash.isChaptter = mission;
         hud.CrashScript = crash.gameObject;
-        hud.RedPanel = Add<RedAniamtionEdit>("RedPanel").gameObject;
-        hud.SaffetyP = Obj("SaffetyP", null, false);
-        hud.MaxSpeed = Obj("MaxSpeed", null, false);
-        hud.CrashtPanel = Obj("CrashtPanel", null, false);
-        hud.RedLightPanel = Obj("RedLightPanel", null, false);
-        hud.GameOver = Obj("GameOver", null, false);
-        hud.Loading = Obj("Loading", null, false);
+        var overlay = Add<RedAniamtionEdit>("RedPanel");
+        Hidden(overlay, "Waiting");
+        hud.RedPanel = overlay.gameObject;
+        Hidden(hud, "SaffetyP", "MaxSpeed", "CrashtPanel", "RedLightPanel", "GameOver", "Loading");
         hud.LoadingBar = Obj("LoadingBar");
         hud.LoadingBar.AddComponent<RectTransform>().sizeDelta = new Vector2(400, 40);
         hud.TaximeterKM = Add<Text>("TaximeterKM").gameObject;
@@ -61,7 +58,7 @@ public static class PlayScene
         Add<UISmoothRotator>("CameraDragArea");
 
         var manager = Add<GameManager>("GameManager");
-        manager.LoadingMenu = Obj("LoadingMenu", null, false);
+        Hidden(manager, "LoadingMenu");
         manager.TrafficSystemReady = Traffic("TrafficSystemReady");
         manager.TrafficSystemYuDe = Traffic("TrafficSystemYuDe");
 
@@ -167,8 +164,8 @@ public static class PlayScene
 
         if (!free && !mission && !challenge)
         {
-            Add<Missions>("Missions");
-            Add<MissonManager>("MissonManager");
+            Hidden(Add<Missions>("Missions"), "MissionsStartPanel", "MissionsFinalPanel");
+            Hidden(Add<MissonManager>("MissonManager"), "StarterPanel", "FinisPanel");
             Add<Timer>("Timer");
             Add<StatsShower>("StatsShower");
         }
@@ -176,23 +173,14 @@ public static class PlayScene
         {
             Add<Chaptter>("Chaptter");
             var chapter = Add<ChapterButton>("ChapterButton");
-            chapter.FinialPanel = Obj("FinialPanel", null, false);
+            Hidden(chapter, "FinialPanel", "Complete", "Failed", "StandartPanel", "TimeTrailPanel", "RedLightPanel", "CrashPanel", "RcTipeXpPanel", "RcTipeCashPanel", "ChallancePanel");
             chapter.FinialPanel.AddComponent<StatsChapter>();
-            chapter.Complete = Obj("Complete", null, false);
-            chapter.Failed = Obj("Failed", null, false);
-            foreach (string panel in new[] { "StandartPanel", "TimeTrailPanel", "RedLightPanel", "CrashPanel", "RcTipeXpPanel", "RcTipeCashPanel", "ChallancePanel" })
-                typeof(ChapterButton).GetField(panel).SetValue(chapter, Obj(panel, null, false));
-            var failed = Add<MisssionFailed>("MisssionFailed");
-            failed.MissonFailedPanel = Obj("MissonFailedPanel", null, false);
-            failed.NoCash = Obj("NoCash", null, false);
+            Hidden(Add<MisssionFailed>("MisssionFailed"), "MissonFailedPanel", "NoCash");
             Add<UnityRewardedMissonFailed>("UnityRewardedMissonFailed");
         }
         if (mission || challenge)
         {
-            var opponent = Add<PlayChallance>("PlayChallance");
-            opponent.OObject1 = Obj("Opponent", null, false);
-            opponent.OObject2 = Obj("OpponentAvatar", null, false);
-            opponent.OObject3 = Obj("OpponentName", null, false);
+            Hidden(Add<PlayChallance>("PlayChallance"), "OObject1", "OObject2", "OObject3");
         }
         if (challenge) Add<Operatordeneme>("Operatordeneme");
 

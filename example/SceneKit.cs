@@ -38,6 +38,16 @@ public static class SceneKit
 
     public static AudioClip Clip(string name, float length) => new AudioClip { name = name, length = length };
 
+    /// <summary>Sets an inspector field, private ones too, as the scene file does.</summary>
+    public static void Set(object script, string field, object value) =>
+        script.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).SetValue(script, value);
+
+    /// <summary>Gives GameObject fields fresh objects that start hidden, as closed panels do.</summary>
+    public static void Hidden(object script, params string[] fields)
+    {
+        foreach (string field in fields) Set(script, field, Obj(field, null, false));
+    }
+
     /// <summary>
     /// Fills every serialized reference that the builder left unassigned with a fresh object, as
     /// the scene file's references would be: UI components, GameObjects and blank art get a new

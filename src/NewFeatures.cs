@@ -659,6 +659,7 @@ public class NewFeatures : MonoBehaviour {
 		}
 		else if(GameSettingsInstanceOrg.GetCash()>=GetFuelPrice())
 		{
+			ZPlayerPrefs.SetInt("Cash",GameSettingsInstanceOrg.GetCash()-GetFuelPrice());
 			cur_fuel = FuelMax;
 			SaveFuel(cur_fuel);
 			
@@ -680,7 +681,6 @@ public class NewFeatures : MonoBehaviour {
 			}
 			Fuel_PriceText.text = "Full"+" "+(GetFuelPrice())+"$";
 			
-			ZPlayerPrefs.SetInt("Cash",GameSettingsInstanceOrg.GetCash()-GetFuelPrice());
 			if(LanguageManager.instance.CurLanguage == 0)
 			{
 				GameManager.instance.DisplayAddXP(FuelFull, "Fuel Full");

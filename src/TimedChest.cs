@@ -7,7 +7,7 @@ using UnityEngine.UI;
 /// </summary>
 public class TimedChest : MonoBehaviour
 {
-    public float WaitTime = 300f;
+    public float WaitTime = 60f;
 
     void OnEnable()
     {

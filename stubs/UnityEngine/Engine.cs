@@ -83,6 +83,7 @@ namespace UnityEngine
             Input.touches = new Touch[0];
             Input.acceleration = Vector3.zero;
             AudioListener.volume = 1f;
+            Application.internetReachability = Application.Reachability();
             QualitySettings.SetQualityLevel(0);
             Physics.Reset();
             Advertisements.Advertisement.Reset();
@@ -128,7 +129,13 @@ namespace UnityEngine
             componentsInOrder.OfType<MonoBehaviour>().Where(b => !b.gameObject.isAsset)
                 .OrderBy(b => Order(b.GetType())).ToList();
 
-        static int Order(Type t) => t.GetCustomAttribute<DefaultExecutionOrder>()?.order ?? 0;
+        static readonly Dictionary<Type, int> orders = new Dictionary<Type, int>();
+        static int Order(Type t)
+        {
+            if (!orders.TryGetValue(t, out int order))
+                orders[t] = order = t.GetCustomAttribute<DefaultExecutionOrder>()?.order ?? 0;
+            return order;
+        }
 
         static readonly Dictionary<(Type, string), MethodInfo> methodCache = new Dictionary<(Type, string), MethodInfo>();
         internal static MethodInfo FindMethod(Type type, string name)

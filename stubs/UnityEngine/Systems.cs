@@ -115,7 +115,9 @@ namespace UnityEngine
         public static bool isPlaying => true;
 
         /// <summary>Set by INTERNET_REACHABILITY (a NetworkReachability name); no network is the default.</summary>
-        public static NetworkReachability internetReachability { get; set; } =
+        public static NetworkReachability internetReachability { get; set; } = Reachability();
+
+        internal static NetworkReachability Reachability() =>
             Enum.TryParse(Environment.GetEnvironmentVariable("INTERNET_REACHABILITY"), out NetworkReachability r) ? r : NetworkReachability.NotReachable;
 
         public static SystemLanguage systemLanguage
