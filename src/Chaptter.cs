@@ -304,7 +304,6 @@ public class Chaptter : MonoBehaviour {
                 Debug.Log("Result False");
                 Result = false;
                 FinalGame();
-                PlayerPrefs.SetInt("StandartCheckInt",0);
             }
         }
         else if (RcTipeXp)

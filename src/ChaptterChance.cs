@@ -23,9 +23,9 @@ public class ChaptterChance : MonoBehaviour {
     public void NextEnable()
     {
         m_CurrentActiveObject++;
-        // Also picks the goal set ChapterSelect will use.
-        ChapterSelect.instance.Chapter_Id = m_CurrentActiveObject;
         Activate();
+        // Also picks the goal set ChapterSelect will use, after Activate has wrapped the index.
+        ChapterSelect.instance.Chapter_Id = m_CurrentActiveObject;
     }
     public void BackEnable()
     {
