@@ -445,6 +445,9 @@ public class JobTests : GameTest
         Arrow arrow = Car.GetComponent<Drivetrain>().ArrowScript;
         Assert.True(Vector3.Distance(run.Pedestrian_Target.position, Car.transform.position) <= 60);
         Assert.Same(run.Pedestrian_Model, arrow.Target);
+        Vector3 toCustomer = arrow.Target.position - arrow.transform.position;
+        Vector3 facing = arrow.transform.forward;
+        Assert.Equal(Math.Atan2(toCustomer.x, toCustomer.z), Math.Atan2(facing.x, facing.z), 3);
         int cash = ZPlayerPrefs.GetInt("Cash");
 
         Vector3 pickup = PickUp();
@@ -468,6 +471,7 @@ public class JobTests : GameTest
         run.CountdownStarting = 0.5f;
         Step(1);
         Assert.True(MobileButtons.instance.GameOver.activeSelf);
+        Assert.Equal("The time is over", Label("GameOver_Title").text);
         Assert.Equal(0f, Time.timeScale);
         Assert.Equal("Customer : <color=orange>1</color>", MobileButtons.instance.GameOver_CustomerText.text);
         Assert.Equal("Total Pay : <color=orange>" + fare.ToString("$0.00") + "</color>", MobileButtons.instance.GameOver_TotalPay.text);

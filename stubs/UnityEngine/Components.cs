@@ -64,7 +64,6 @@ namespace UnityEngine
         Vector3[] points = new Vector3[0];
         public int positionCount { get => points.Length; set => Array.Resize(ref points, value); }
         public void SetPosition(int index, Vector3 position) => points[index] = position;
-        public Vector3 GetPosition(int index) => points[index];
     }
 
     public class Rigidbody : Component
@@ -83,7 +82,7 @@ namespace UnityEngine
     {
         public bool enabled = true;
         public bool isTrigger;
-        public Rigidbody attachedRigidbody => gameObject.GetComponentInParent<Rigidbody>();
+        internal Rigidbody attachedRigidbody => gameObject.GetComponentInParent<Rigidbody>();
         internal virtual bool Bounds(out Vector3 min, out Vector3 max) { min = max = Vector3.zero; return false; }
     }
 

@@ -73,7 +73,6 @@ namespace UnityEngine
         public static float GetFloat(string key, float defaultValue = 0f) =>
             Get(key, "float") is string s ? float.Parse(s, CultureInfo.InvariantCulture) : defaultValue;
         public static string GetString(string key, string defaultValue = "") => Get(key, "string") ?? defaultValue;
-        public static bool HasKey(string key) => Values.ContainsKey(key);
 
         public static void DeleteAll()
         {
@@ -164,7 +163,6 @@ namespace UnityEngine
     public static class Screen
     {
         public static int width => 1920;
-        public static int height => 1080;
     }
 
     public struct Touch
@@ -179,7 +177,6 @@ namespace UnityEngine
         /// <summary>Set by the host.</summary>
         public static Touch[] touches = new Touch[0];
         public static Vector3 acceleration;
-        public static int touchCount => touches.Length;
         public static Touch GetTouch(int index)
         {
             if (index < 0 || index >= touches.Length) throw new ArgumentException("Index out of bounds.");
@@ -203,7 +200,6 @@ namespace UnityEngine
 
     public class WWWForm
     {
-        internal readonly List<KeyValuePair<string, string>> fields = new List<KeyValuePair<string, string>>();
     }
 
     /// <summary>Real HTTP through HttpClient, which takes its proxy from http_proxy.</summary>
@@ -215,7 +211,7 @@ namespace UnityEngine
 
         public WWW(string url, WWWForm form)
         {
-            request = Send(client.PostAsync(url, new FormUrlEncodedContent(form.fields)));
+            request = Send(client.PostAsync(url, new FormUrlEncodedContent(new KeyValuePair<string, string>[0])));
         }
 
         async Task<string> Send(Task<HttpResponseMessage> call)
