@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
@@ -41,8 +42,11 @@ public abstract class GameTest : IDisposable
 
     public void Dispose()
     {
+        List<Exception> thrown = Engine.Exceptions.ToList();
         Engine.Reset();
         File.Delete(prefsFile);
+        // A script message that threw fails the test, though the loop went on as Unity's does.
+        Assert.Empty(thrown);
     }
 
     protected static void Language(string culture)
