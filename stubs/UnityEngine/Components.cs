@@ -88,12 +88,11 @@ namespace UnityEngine
 
     public class BoxCollider : Collider
     {
-        public Vector3 center = Vector3.zero;
         public Vector3 size = Vector3.one;
 
         internal override bool Bounds(out Vector3 min, out Vector3 max)
         {
-            Vector3 c = transform.TransformPoint(center);
+            Vector3 c = transform.position;
             Vector3 s = Vector3.Scale(size, transform.lossyScale) * 0.5f;
             Vector3 half = new Vector3(Math.Abs(s.x), Math.Abs(s.y), Math.Abs(s.z));
             min = c - half;
@@ -104,16 +103,12 @@ namespace UnityEngine
 
     public class Collision
     {
-        public Collider collider { get; internal set; }
-        public GameObject gameObject => collider.gameObject;
+        internal Collider collider;
     }
 
     public struct RaycastHit
     {
         public Vector3 point;
-        public float distance;
-        public Collider collider;
-        public Transform transform => collider.transform;
     }
 
     /// <summary>
@@ -197,7 +192,7 @@ namespace UnityEngine
                 // As in Unity, a ray that starts inside a collider does not hit it.
                 if (miss || inside || tmin >= best) continue;
                 best = tmin;
-                hitInfo = new RaycastHit { point = origin + d * tmin, distance = tmin, collider = c };
+                hitInfo = new RaycastHit { point = origin + d * tmin };
             }
             return best < float.MaxValue;
         }

@@ -155,8 +155,6 @@ namespace UnityEngine
             return Call(target, m, m.GetParameters().Length == 1 ? new[] { arg } : null);
         }
 
-        internal static void SendMessage(Component target, string message) => Send(target, message);
-
         static object Call(object target, MethodInfo m, object[] args)
         {
             try { return m.Invoke(target, args); }

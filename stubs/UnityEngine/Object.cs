@@ -35,12 +35,8 @@ namespace UnityEngine
             if (go) go.transform.root.gameObject.keepOnLoad = true;
         }
 
-        public static T Instantiate<T>(T original) where T : Object => Engine.Instantiate(original);
-        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
-        {
-            T copy = Engine.Instantiate(original, position, rotation);
-            return copy;
-        }
+        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object =>
+            Engine.Instantiate(original, position, rotation);
 
         public static T[] FindObjectsOfType<T>() where T : Object => Engine.FindObjects<T>().ToArray();
     }
@@ -141,7 +137,7 @@ namespace UnityEngine
                 if (_enabled == value) return;
                 _enabled = value;
                 if (awoken && gameObject.activeInHierarchy)
-                    Engine.SendMessage(this, value ? "OnEnable" : "OnDisable");
+                    Engine.Send(this, value ? "OnEnable" : "OnDisable");
             }
         }
         internal bool isActiveAndEnabled => _enabled && gameObject.activeInHierarchy;
@@ -238,7 +234,6 @@ namespace UnityEngine
         }
         public Vector3 InverseTransformDirection(Vector3 d) => Quaternion.Inverse(rotation) * d;
 
-        public void LookAt(Transform target) => LookAt(target.position);
         public void LookAt(Vector3 worldPosition)
         {
             Vector3 dir = worldPosition - position;

@@ -82,6 +82,5 @@ namespace UnityEngine.EventSystems
     public class PointerEventData
     {
         public int pointerId;
-        public Vector2 position;
     }
 }
