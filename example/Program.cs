@@ -52,7 +52,8 @@ public static class Program
                 Move(words);
                 break;
             case "speed":
-                GameManager.instance.PlayerCar.GetComponent<Drivetrain>().speed = float.Parse(words[1], CultureInfo.InvariantCulture);
+                if (GameManager.instance == null) Console.WriteLine("No player car in this scene");
+                else GameManager.instance.PlayerCar.GetComponent<Drivetrain>().speed = float.Parse(words[1], CultureInfo.InvariantCulture);
                 break;
             case "touch":
                 Touch(words[1], words.Length > 2 ? float.Parse(words[2], CultureInfo.InvariantCulture) : 0f);
