@@ -136,12 +136,13 @@ namespace UnityEngine
         internal static void Step()
         {
             List<Collider> all = Engine.FindObjects<Collider>().Where(c => c.enabled).ToList();
+            List<Rigidbody> bodies = all.Select(c => c.attachedRigidbody).ToList();
             var now = new HashSet<(Collider, Collider)>();
             for (int i = 0; i < all.Count; i++)
                 for (int j = i + 1; j < all.Count; j++)
                 {
                     Collider a = all[i], b = all[j];
-                    Rigidbody ra = a.attachedRigidbody, rb = b.attachedRigidbody;
+                    Rigidbody ra = bodies[i], rb = bodies[j];
                     if ((ra == null && rb == null) || (ra != null && ra == rb) || !Overlap(a, b)) continue;
                     now.Add((a, b));
                     bool was = touching.Contains((a, b));

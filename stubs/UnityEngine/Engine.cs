@@ -105,23 +105,24 @@ namespace UnityEngine
                     if (Send(b, "Start") is IEnumerator routine) b.StartCoroutine(routine);
                 }
             Physics.Step();
-            Run("Update");
+            List<MonoBehaviour> scripts = Behaviours();
+            Run(scripts, "Update");
             RunInvokes();
             RunCoroutines();
-            Run("LateUpdate");
+            Run(scripts, "LateUpdate");
             foreach (Camera cam in FindObjects<Camera>().Where(c => c.isActiveAndEnabled).ToList())
                 foreach (MonoBehaviour b in cam.GetComponents<MonoBehaviour>())
                 {
                     Send(b, "OnPreRender");
                     Send(b, "OnPostRender");
                 }
-            Run("OnGUI");
+            Run(scripts, "OnGUI");
             EndOfFrame();
         }
 
-        static void Run(string message)
+        static void Run(List<MonoBehaviour> scripts, string message)
         {
-            foreach (MonoBehaviour b in Behaviours())
+            foreach (MonoBehaviour b in scripts)
                 if (b.started && b.isActiveAndEnabled && !b.destroyed) Send(b, message);
         }
 
