@@ -96,6 +96,13 @@ public abstract class GameTest : IDisposable
 
     protected static void Cash(int cash) => ZPlayerPrefs.SetInt("Cash", cash);
 
+    /// <summary>Starts a career run from the Garage.</summary>
+    protected static void StartCareer()
+    {
+        MainMenuManager.instance.ButtonEvents("Career");
+        Step(2);
+    }
+
     /// <summary>Picks a chapter goal in the Garage and loads the mission scene with car 0.</summary>
     protected static void StartChapter(string mode)
     {

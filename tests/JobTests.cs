@@ -75,8 +75,7 @@ public class JobTests : GameTest
         Assert.Equal("Türkçe", Label("Settings_LanguageButtonText").text);
         Assert.Equal("Garaj", Label("CenterButtons_Garage").text);
 
-        menu.ButtonEvents("Career");
-        Step(2);
+        StartCareer();
         Assert.Equal("PlayScenes", Scene);
         Assert.True(GameManager.instance.TrafficSystemYuDe.activeSelf);
         Assert.False(GameManager.instance.TrafficSystemReady.activeSelf);
@@ -233,8 +232,7 @@ public class JobTests : GameTest
         Step(0.1f);
         Assert.False(rewarded.UnityAdsAd.activeSelf);
 
-        MainMenuManager.instance.ButtonEvents("Career");
-        Step(2);
+        StartCareer();
         ADSManager interstitials = Find<ADSManager>();
         int shown = Advertisement.Shown.Count;
         PickUp();
@@ -425,8 +423,7 @@ public class JobTests : GameTest
         Assert.Equal(1.2f, ZPlayerPrefs.GetFloat("Power0"), 3);
         Assert.Equal(1, ZPlayerPrefs.GetInt("WheelInt0"));
 
-        MainMenuManager.instance.ButtonEvents("Career");
-        Step(2);
+        StartCareer();
         Assert.Equal(1.2f, Car.GetComponent<Drivetrain>().powerMultiplier, 3);
         Assert.Equal(20000f, Car.GetComponent<Axles>().frontAxle.suspensionRate);
         Assert.Same(Find<PlayTuning>().Cars[0].MeshReplace[1], Car.transform.Find("Wheel0").GetComponent<MeshFilter>().mesh);
@@ -439,8 +436,7 @@ public class JobTests : GameTest
     public void TaxiRun()
     {
         Launch();
-        MainMenuManager.instance.ButtonEvents("Career");
-        Step(2);
+        StartCareer();
         PedestrianSystem run = PedestrianSystem.instance;
         Arrow arrow = Car.GetComponent<Drivetrain>().ArrowScript;
         Assert.True(Vector3.Distance(run.Pedestrian_Target.position, Car.transform.position) <= 60);
@@ -504,8 +500,7 @@ public class JobTests : GameTest
     public void CarControls()
     {
         Launch();
-        MainMenuManager.instance.ButtonEvents("Career");
-        Step(2);
+        StartCareer();
         NewFeatures features = NewFeatures.instance;
         Assert.True(features.isGripBrake);
         Step(1);
@@ -554,8 +549,7 @@ public class JobTests : GameTest
     public void Fuel()
     {
         Launch();
-        MainMenuManager.instance.ButtonEvents("Career");
-        Step(2);
+        StartCareer();
         NewFeatures features = NewFeatures.instance;
         TurnEngineOn();
         Press("gasButton", 2);
@@ -588,8 +582,7 @@ public class JobTests : GameTest
     public void ParkingSensor()
     {
         Launch();
-        MainMenuManager.instance.ButtonEvents("Career");
-        Step(2);
+        StartCareer();
         NewFeatures features = NewFeatures.instance;
         features.ParkingSensorButtonClick();
         Assert.True(features.ParkSensorObject.activeSelf);
@@ -674,8 +667,7 @@ public class JobTests : GameTest
     public void CameraViews()
     {
         Launch();
-        MainMenuManager.instance.ButtonEvents("Career");
-        Step(2);
+        StartCareer();
         CarCamera rig = CarCamera.instance;
         MoveCar(new Vector3(0, 0, 30));
         Step(3);
@@ -709,8 +701,7 @@ public class JobTests : GameTest
     public void MissionPanelsAndSceneHelpers()
     {
         Launch();
-        MainMenuManager.instance.ButtonEvents("Career");
-        Step(2);
+        StartCareer();
         Missions missions = Find<Missions>();
         Assert.True(missions.MissionsStartPanel.activeSelf);
         Assert.Equal("1 Tane Müşteri Al teslim et", missions.SText.text);

@@ -94,8 +94,7 @@ public class RuleTests : GameTest
     public void FuelPriceAndPurchase()
     {
         Launch();
-        MainMenuManager.instance.ButtonEvents("Career");
-        Step(2);
+        StartCareer();
         NewFeatures features = NewFeatures.instance;
 
         SetField(features, "cur_fuel", 37.6f);
@@ -130,16 +129,14 @@ public class RuleTests : GameTest
     public void FuelLevelIsKept()
     {
         Launch();
-        MainMenuManager.instance.ButtonEvents("Career");
-        Step(2);
+        StartCareer();
         TurnEngineOn();
         Press("gasButton", 5);
         Step(1.1f);
         Assert.Equal(90f, PlayerPrefs.GetFloat("fuel_"), 0);
 
         Relaunch();
-        MainMenuManager.instance.ButtonEvents("Career");
-        Step(2);
+        StartCareer();
         Assert.Equal(90f, Field<float>(NewFeatures.instance, "cur_fuel"), 0);
     }
 
@@ -147,8 +144,7 @@ public class RuleTests : GameTest
     public void ParkingSensorBands()
     {
         Launch();
-        MainMenuManager.instance.ButtonEvents("Career");
-        Step(2);
+        StartCareer();
         NewFeatures features = NewFeatures.instance;
         features.ParkingSensorButtonClick();
         Image[] front = { features.Front1, features.Front2, features.Front3, features.Front4, features.Front5 };
@@ -263,8 +259,7 @@ public class RuleTests : GameTest
         Advertisement.Result = ShowResult.Finished;
 
         PlayerPrefs.SetInt("AdsPurchase", 2);
-        MainMenuManager.instance.ButtonEvents("Career");
-        Step(2);
+        StartCareer();
         int shown = Advertisement.Shown.Count;
         PickUp();
         DropOff();
@@ -345,8 +340,7 @@ public class RuleTests : GameTest
         menu.ButtonEvents("Garage_Purchase");
         menu.ButtonEvents("Garage_PurchaseDiaglog_Yes");
 
-        menu.ButtonEvents("Career");
-        Step(2);
+        StartCareer();
         PickUp();
         DropOff();
         SetField(NewFeatures.instance, "cur_fuel", 50f);
@@ -392,8 +386,7 @@ public class RuleTests : GameTest
         MainMenuManager.instance.ButtonEvents("Settings");
         Assert.Equal("Medium", Label("Settings_GraphicButtonText").text);
         Assert.Equal("medium", ZPlayerPrefs.GetString("Graphic"));
-        MainMenuManager.instance.ButtonEvents("Career");
-        Step(2);
+        StartCareer();
         Assert.True(GameManager.instance.TrafficSystemReady.activeSelf);
         Assert.False(GameManager.instance.TrafficSystemYuDe.activeSelf);
     }
@@ -405,8 +398,7 @@ public class RuleTests : GameTest
         ZPlayerPrefs.SetInt("SelectedCar", 3);
         ZPlayerPrefs.SetFloat("HandbreakFront3", 7000f);
         ZPlayerPrefs.SetInt("WheelInt3", 2);
-        MainMenuManager.instance.ButtonEvents("Career");
-        Step(2);
+        StartCareer();
         Assert.Equal("Taxi3", Car.name);
         Assert.False(GameManager.instance.Vehicles[0].activeSelf);
         Assert.Equal(7000f, Car.GetComponent<Axles>().frontAxle.handbrakeFrictionTorque);
@@ -471,8 +463,7 @@ public class RuleTests : GameTest
     public void TrafficAlertConditions()
     {
         Launch();
-        MainMenuManager.instance.ButtonEvents("Career");
-        Step(2);
+        StartCareer();
         MobileButtons hud = MobileButtons.instance;
         NewFeatures features = NewFeatures.instance;
         Car.GetComponent<Drivetrain>().speed = 40;
