@@ -34,14 +34,18 @@ public static class GarageScene
         var main = Add<CanvasGroup>("Main");
         var loadingValue = Add<Image>("Loading_Value");
         var mainObstacle = Obj("Main_Obstacle");
+        void LoadingScreen(object script)
+        {
+            Set(script, "Loading", loading);
+            Set(script, "Main", main);
+            Set(script, "Loading_Value", loadingValue);
+            Set(script, "Main_Obstacle", mainObstacle);
+        }
 
         var nameField = Add<InputField>("NameText");
         var menu = Add<MainMenuManager>("MainMenuManager");
         menu.NameText = nameField;
-        Set(menu, "Loading", loading);
-        Set(menu, "Main", main);
-        Set(menu, "Loading_Value", loadingValue);
-        Set(menu, "Main_Obstacle", mainObstacle);
+        LoadingScreen(menu);
         foreach (string dialog in new[] { "Diaglog_Exit", "Diaglog_Settings", "Diaglog_Multiplayer", "Diaglog_Stats", "Diaglog_Garage_Purchase", "Diaglog_Garage_NotEnoughCash", "Diaglog_Garage_Purchased" })
             Set(menu, dialog, Obj(dialog).transform);
         var carModels = new List<Transform>();
@@ -177,10 +181,7 @@ public static class GarageScene
         Hidden(challenge, "ChallancePanel", "ChallanceSelect", "ChallanceLoading", "PulYoxdu");
         challenge.DrStart = intro;
         challenge.unityAds = rewardedAds;
-        Set(challenge, "Loading", loading);
-        Set(challenge, "Main", main);
-        Set(challenge, "Loading_Value", loadingValue);
-        Set(challenge, "Main_Obstacle", mainObstacle);
+        LoadingScreen(challenge);
         Add<ChallanceLevelUp>("ChallanceLevelUp");
 
         // Small helpers on the menu's buttons.
