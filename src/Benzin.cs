@@ -91,6 +91,7 @@ public class Benzin : MonoBehaviour {
         if (GameSettingsInstanceOrg.GetCash() >= 5000)
         {
             ZPlayerPrefs.SetInt("Cash", ZPlayerPrefs.GetInt("Cash") - 5000);
+            MainMenuManager.instance.RefreshCash();
             ZPlayerPrefs.SetInt("Benzin", 10);
             BenzinIntVariable = ZPlayerPrefs.GetInt("Benzin");
             BenInt.text = "" + BenzinIntVariable.ToString();

@@ -46,8 +46,8 @@ public class ChChance : MonoBehaviour
 
     public void Activate()
     {
-        // Past the end wraps to 0; negatives are kept and hide every object.
-        int m_CurrentActiveObject = this.m_CurrentActiveObject >= objects.Length ? 0 : this.m_CurrentActiveObject;
+        // Past the end wraps to 0, below 0 to the last.
+        int m_CurrentActiveObject = this.m_CurrentActiveObject >= objects.Length ? 0 : this.m_CurrentActiveObject < 0 ? objects.Length - 1 : this.m_CurrentActiveObject;
 
         for (int i = 0; i < objects.Length; i++)
         {

@@ -62,6 +62,7 @@ public class Chaptter : MonoBehaviour {
         // into Standart.
         PlayerPrefs.SetInt("PlayerMusteriSayi", 0);
         GarageChapter = PlayerPrefs.GetInt("ChChanc");
+        Result = false;
 
         // The time limit is read only here because Update counts it down locally.
         TimeTrailCheck = PlayerPrefs.GetFloat("TimeTrailCheckInt");
@@ -155,7 +156,7 @@ public class Chaptter : MonoBehaviour {
     }
     public void MainMenu()
     {
-        // Result is static, so it keeps the last mission's outcome after the scene changes.
+        // Result is static; Awake clears it, so only this chapter's outcome counts.
         if(Result)
         {
             GarageChapter++;

@@ -19,6 +19,7 @@ public class ChaptterChance : MonoBehaviour {
         m_CurrentActiveObject = PlayerPrefs.GetInt("ChChance");
 
         Activate();
+        ChapterSelect.instance.Chapter_Id = m_CurrentActiveObject;
     }
     public void NextEnable()
     {
@@ -29,16 +30,15 @@ public class ChaptterChance : MonoBehaviour {
     }
     public void BackEnable()
     {
-        // Going below 0 is not wrapped, so no object shows and a negative index is saved.
         m_CurrentActiveObject--;
-        ChapterSelect.instance.Chapter_Id = m_CurrentActiveObject;
         Activate();
+        ChapterSelect.instance.Chapter_Id = m_CurrentActiveObject;
     }
 
     public void Activate()
     {
-        // Any index at or past the end wraps to 0; with 3 objects, 3 becomes 0.
-        int m_CurrentActiveObject = this.m_CurrentActiveObject >= objects.Length ? 0 : this.m_CurrentActiveObject;
+        // Any index at or past the end wraps to 0, below 0 to the last; with 3 objects, 3 becomes 0.
+        int m_CurrentActiveObject = this.m_CurrentActiveObject >= objects.Length ? 0 : this.m_CurrentActiveObject < 0 ? objects.Length - 1 : this.m_CurrentActiveObject;
 
         for (int i = 0; i < objects.Length; i++)
         {

@@ -31,6 +31,7 @@ public class FreeModEnable : MonoBehaviour
         if (GameSettingsInstanceOrg.GetCash() >= 5500)
         {
             ZPlayerPrefs.SetInt("Cash", ZPlayerPrefs.GetInt("Cash") - 5500);
+            MainMenuManager.instance.RefreshCash();
             PlayerPrefs.SetInt("FreeModSop", 1);
             Alindi.SetActive(true);
             A.SetActive(false);

@@ -707,6 +707,7 @@ public class MainMenuManager : MonoBehaviour
         int GarageCar = ZPlayerPrefs.GetInt("PurchasedCar" + CurrentCarId);
         if (GarageCar == 1)
         {
+            ColorPalet.SetActive(true);
             if (ZPlayerPrefs.GetInt("SelectedCar") == CurrentCarId)
             {
                 if (LanguageManager.instance.CurLanguage == 0)

@@ -565,13 +565,17 @@ public class NewFeatures : MonoBehaviour {
 			TurnCarButton.sprite = TurnCarButton_Normal;
 			FrontLightButton.sprite = FrontLightButton_Normal;
 			
-			// Any running signal is ended, and the left, right and hazard flags are cleared, so no
-			// signal survives an engine stop.
+			// Any running signal is ended, its lamps switched off, and the left, right and hazard
+			// flags are cleared, so no signal survives an engine stop.
 			if(SignalIE!=null)
 			{
 				StopCoroutine(SignalIE);
 				SignalIE = null;
 			}
+			_car.Back_LeftSignal.SetActive(false);
+			_car.Back_RightSignal.SetActive(false);
+			_car.Front_LeftSignal.SetActive(false);
+			_car.Front_RightSignal.SetActive(false);
 			if(signals_source.isPlaying)
 				signals_source.Stop();
 			QuadSignalBtn.sprite = QuadSignalButton_Normal;
@@ -951,6 +955,10 @@ public class NewFeatures : MonoBehaviour {
 				StopCoroutine(SignalIE);
 				SignalIE = null;
 			}
+			_car.Back_LeftSignal.SetActive(false);
+			_car.Back_RightSignal.SetActive(false);
+			_car.Front_LeftSignal.SetActive(false);
+			_car.Front_RightSignal.SetActive(false);
 			SignalIE = Signals(0);
 			StartCoroutine(SignalIE);
 		}
@@ -994,6 +1002,10 @@ public class NewFeatures : MonoBehaviour {
 				StopCoroutine(SignalIE);
 				SignalIE = null;
 			}
+			_car.Back_LeftSignal.SetActive(false);
+			_car.Back_RightSignal.SetActive(false);
+			_car.Front_LeftSignal.SetActive(false);
+			_car.Front_RightSignal.SetActive(false);
 			SignalIE = Signals(1);
 			StartCoroutine(SignalIE);
 		}
@@ -1036,6 +1048,10 @@ public class NewFeatures : MonoBehaviour {
 				StopCoroutine(SignalIE);
 				SignalIE = null;
 			}
+			_car.Back_LeftSignal.SetActive(false);
+			_car.Back_RightSignal.SetActive(false);
+			_car.Front_LeftSignal.SetActive(false);
+			_car.Front_RightSignal.SetActive(false);
 			SignalIE = Signals(2);
 			StartCoroutine(SignalIE);
 		}

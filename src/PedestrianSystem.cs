@@ -132,7 +132,6 @@ public class PedestrianSystem : MonoBehaviour
     {
         ZPlayerPrefs.SetFloat("TotalDrivingDis", ZPlayerPrefs.GetFloat("TotalDrivingDis") + totalKM);
         ZPlayerPrefs.SetInt("TotalPlayTime", ZPlayerPrefs.GetInt("TotalPlayTime") + (int)TotalTimer);
-        ZPlayerPrefs.SetInt("TotalCustomer", ZPlayerPrefs.GetInt("TotalCustomer") + CustomerCount);
     }
 
     private void GameOver()
@@ -151,7 +150,6 @@ public class PedestrianSystem : MonoBehaviour
 
         ZPlayerPrefs.SetFloat("TotalDrivingDis", ZPlayerPrefs.GetFloat("TotalDrivingDis") + totalKM);
         ZPlayerPrefs.SetInt("TotalPlayTime", ZPlayerPrefs.GetInt("TotalPlayTime") + (int)TotalTimer);
-        ZPlayerPrefs.SetInt("TotalCustomer", ZPlayerPrefs.GetInt("TotalCustomer") + CustomerCount);
 
         MobileButtons.instance.GameOver.SetActive(true);
         // Update keeps running at timeScale 0, so this flag stops GameOver from running on every

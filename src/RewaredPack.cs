@@ -44,6 +44,7 @@ public class RewaredPack : MonoBehaviour
 				// The market scheme opens the store listing for this app's own identifier.
 				Application.OpenURL("market://details?id=" + Application.identifier);
 				ZPlayerPrefs.SetInt("Cash", ZPlayerPrefs.GetInt("Cash") + 1000);
+				MainMenuManager.instance.RefreshCash();
 				// Unlocks the first car slot still at 0, checking 1 through 9 in order. When all
 				// nine are owned, no car is granted, but the cash and the Ratebtn flag are still
 				// written.

@@ -20,8 +20,8 @@ public class StatsChapter : MonoBehaviour
     }
 
     /// <summary>
-    /// Awake runs once per enable, so each scene load adds this trip's distance, time and customers
-    /// exactly once.
+    /// Awake runs once per enable, so each scene load adds this trip's distance and time exactly
+    /// once.
     /// </summary>
     void Awake()
     {
@@ -29,7 +29,6 @@ public class StatsChapter : MonoBehaviour
         // Play time is truncated to whole seconds before adding, so fractions are dropped each
         // trip.
         ZPlayerPrefs.SetInt("TotalPlayTime", ZPlayerPrefs.GetInt("TotalPlayTime") + (int)PedestrianSystem.instance.TotalTimer);
-        ZPlayerPrefs.SetInt("TotalCustomer", ZPlayerPrefs.GetInt("TotalCustomer") + PedestrianSystem.instance.CustomerCount);
     }
 
 }

@@ -68,11 +68,12 @@ public class TimeEnable : MonoBehaviour
 			Deger = PlayerPrefs.GetInt("NextEnable");
 			NextEnable();
 
-			// At 4, NextEnable above changed nothing. The counter is stored back as 0 for the next
-			// load, and all four timers are enabled.
+			// At 4, NextEnable above changed nothing. The counter starts over at 0, and all four
+			// timers are enabled.
 			if (PlayerPrefs.GetInt("NextEnable") == 4)
 			{
 				PlayerPrefs.SetInt("NextEnable", 0);
+				Deger = 0;
 				Video4.GetComponent<TimedChest>().enabled = true;
 				Video3.GetComponent<TimedChest>().enabled = true;
 				Video2.GetComponent<TimedChest>().enabled = true;

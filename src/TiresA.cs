@@ -30,15 +30,14 @@ public class TiresA : MonoBehaviour
     }
     public void BackEnable()
     {
-        // Below 0 is kept, which hides every object and saves a negative value.
         m_CurrentActiveObject--;
         Activate();
     }
 
     public void Activate()
     {
-        // 4 with 4 objects wraps to 0.
-        int m_CurrentActiveObject = this.m_CurrentActiveObject >= objects.Length ? 0 : this.m_CurrentActiveObject;
+        // 4 with 4 objects wraps to 0, -1 to 3.
+        int m_CurrentActiveObject = this.m_CurrentActiveObject >= objects.Length ? 0 : this.m_CurrentActiveObject < 0 ? objects.Length - 1 : this.m_CurrentActiveObject;
 
         for (int i = 0; i < objects.Length; i++)
         {

@@ -31,15 +31,14 @@ public class TiresB : MonoBehaviour
     }
     public void BackEnable()
     {
-        // Negatives are kept and hide every object.
         m_CurrentActiveObject--;
         Activate();
     }
 
     public void Activate()
     {
-        // An index past the end wraps to 0.
-        int m_CurrentActiveObject = this.m_CurrentActiveObject >= objects.Length ? 0 : this.m_CurrentActiveObject;
+        // An index past the end wraps to 0, below 0 to the last.
+        int m_CurrentActiveObject = this.m_CurrentActiveObject >= objects.Length ? 0 : this.m_CurrentActiveObject < 0 ? objects.Length - 1 : this.m_CurrentActiveObject;
 
         for (int i = 0; i < objects.Length; i++)
         {

@@ -48,6 +48,7 @@ public class UnityAdd : MonoBehaviour
                 Debug.Log("The ad was successfully shown.");
                 Debug.Log("IlsyirAds");
                 ZPlayerPrefs.SetInt("Cash", ZPlayerPrefs.GetInt("Cash") + 3000);
+                MainMenuManager.instance.RefreshCash();
                 AdsEnter = AdsEnter + 1;
 
                 break;

@@ -62,7 +62,6 @@ public abstract class GameTest : IDisposable
         DailyBonusSystem.isShowed = false;
         MainMenuManager.GameCount = 0;
         UnityAdd.AdsEnter = 0;
-        Chaptter.Result = false;
         UISmoothRotator.CamRot = false;
     }
 

@@ -126,6 +126,7 @@ public class JobTests : GameTest
         Assert.Equal(1, ZPlayerPrefs.GetInt("PurchasedCar9"));
         Assert.Equal("$200", Label("CashText").text);
         Assert.Equal("Select", Label("PurchaseButtonText").text);
+        Assert.True(Field<GameObject>(menu, "ColorPalet").activeSelf);
 
         menu.ButtonEvents("Garage_Purchase");
         Assert.Equal(9, ZPlayerPrefs.GetInt("SelectedCar"));
@@ -169,6 +170,8 @@ public class JobTests : GameTest
         rewards.ButtonEvents("Facebook");
         Assert.Equal("$4500", Label("CashText").text);
         Assert.Contains("http://www.facebook.com/ExampleGamePage/", Engine.OpenedUrls);
+        rewards.ButtonEvents("RateTheGame");
+        Assert.Equal("$5500", Label("CashText").text);
 
         Teklfiler offers = Find<Teklfiler>();
         offers.ClickRate();
@@ -228,7 +231,7 @@ public class JobTests : GameTest
 
         UnityAdd rewarded = Find<UnityAdd>();
         for (int i = 0; i < 3; i++) rewarded.ShowRewardedAd();
-        Assert.Equal(9700, ZPlayerPrefs.GetInt("Cash"));
+        Assert.Equal("$9700", Label("CashText").text);
         Step(0.1f);
         Assert.False(rewarded.UnityAdsAd.activeSelf);
 
@@ -325,7 +328,7 @@ public class JobTests : GameTest
         Cash(5000);
         fuel.BuyFuel();
         Assert.Equal("10", fuel.BenInt.text);
-        Assert.Equal(0, ZPlayerPrefs.GetInt("Cash"));
+        Assert.Equal("$0", Label("CashText").text);
 
         Find<CarCheck>().CarsEL("0");
         Assert.True(fuel.StartPanel.activeSelf);
@@ -344,7 +347,7 @@ public class JobTests : GameTest
         Cash(5600);
         FreeModEnable free = Find<FreeModEnable>();
         free.FreeModSatinAl();
-        Assert.Equal(100, ZPlayerPrefs.GetInt("Cash"));
+        Assert.Equal("$100", Label("CashText").text);
         Assert.True(free.B.activeSelf);
 
         MainMenuManager.instance.ButtonEvents("FreeMod");
@@ -471,6 +474,7 @@ public class JobTests : GameTest
         Assert.Equal(0f, Time.timeScale);
         Assert.Equal("Customer : <color=orange>1</color>", MobileButtons.instance.GameOver_CustomerText.text);
         Assert.Equal("Total Pay : <color=orange>" + fare.ToString("$0.00") + "</color>", MobileButtons.instance.GameOver_TotalPay.text);
+        Assert.Equal(1, ZPlayerPrefs.GetInt("TotalCustomer"));
     }
 
     [Fact]
@@ -491,6 +495,7 @@ public class JobTests : GameTest
         Assert.True(hud.Complete.activeSelf);
         Assert.Equal("Mission Complete", hud.Chapter_Status.text);
         Assert.Equal("Customer : <color=orange>1</color>", hud.Chapter_CustomerText.text);
+        Assert.Equal(1, ZPlayerPrefs.GetInt("TotalCustomer"));
 
         Find<Chaptter>().MainMenu();
         Assert.Equal(1, PlayerPrefs.GetInt("ChChanc"));
@@ -519,6 +524,8 @@ public class JobTests : GameTest
         Assert.False(parts.Front_LeftSignal.activeSelf);
         features.QuadSignalButton();
         Assert.True(parts.Back_RightSignal.activeSelf && parts.Back_LeftSignal.activeSelf);
+        features.LeftSignalButton();
+        Assert.False(parts.Back_RightSignal.activeSelf);
 
         features.AracadeButton();
         Assert.False(Car.GetComponent<Arcader>().enabled);
@@ -541,6 +548,7 @@ public class JobTests : GameTest
         Step(1.5f);
         Assert.False(features.isCarTurned);
         Assert.False(parts.FrontLights.activeSelf);
+        Assert.False(parts.Front_LeftSignal.activeSelf);
         Assert.False(Car.GetComponent<Drivetrain>().enabled);
         Assert.True(Car.GetComponent<SoundController>().muted);
     }

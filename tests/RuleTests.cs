@@ -199,6 +199,10 @@ public class RuleTests : GameTest
     {
         Launch();
         Assert.Equal("Mission Complete", PlayChapter("Xp", () => Chaptter.instance.Xp = 500));
+        Relaunch();
+        StartChapter("Standart");
+        Find<Chaptter>().MainMenu();
+        Assert.Equal(0, PlayerPrefs.GetInt("ChChanc"));
         Assert.Equal("Mission Complete", PlayChapter("Cash", () => Chaptter.instance.Cash = 150));
         Assert.Equal("Mission Failed", PlayChapter("TimeTrail", () => Chaptter.instance.TimeTrailCheck = 0.5f));
         Assert.True(ChapterButton.instance.Failed.activeSelf);
@@ -223,9 +227,16 @@ public class RuleTests : GameTest
         Assert.Equal(4, PlayerPrefs.GetInt("Chapter"));
 
         packs.NextEnable();
+        Relaunch();
         Find<ChapterSelect>().ChapterSel("Crash");
         Assert.Equal(2, PlayerPrefs.GetInt("CrashCheckInt"));
         Assert.Equal(2, PlayerPrefs.GetInt("StandartCheckInt"));
+
+        Find<ChaptterChance>().BackEnable();
+        Find<ChaptterChance>().BackEnable();
+        Assert.True(Find<ChaptterChance>().objects[2].activeSelf);
+        Find<ChapterSelect>().ChapterSel("Crash");
+        Assert.Equal(1, PlayerPrefs.GetInt("CrashCheckInt"));
     }
 
     [Fact]
@@ -246,6 +257,21 @@ public class RuleTests : GameTest
         for (int i = 0; i < 3; i++) tires.NextEnable();
         Assert.Equal(0, PlayerPrefs.GetInt("TiresPref"));
         Assert.True(tires.objects[0].activeSelf);
+        tires.BackEnable();
+        Assert.Equal(2, PlayerPrefs.GetInt("TiresPref"));
+        Assert.True(tires.objects[2].activeSelf);
+        Find<ChChance>().BackEnable();
+        Assert.Equal(9, PlayerPrefs.GetInt("ChChanc"));
+
+        // After the fourth video chest the count starts over.
+        PlayerPrefs.SetInt("NextEnable", 4);
+        Relaunch();
+        Find<ClickOther>().NextClick();
+        Step(0.1f);
+        TimeEnable chests = UnityEngine.Object.FindObjectsOfType<TimeEnable>().First();
+        chests.InterPlus();
+        Assert.Equal(1, PlayerPrefs.GetInt("NextEnable"));
+        Assert.True(chests.Video2.GetComponent<Button>().interactable);
     }
 
     [Fact]
@@ -345,6 +371,7 @@ public class RuleTests : GameTest
         DropOff();
         SetField(NewFeatures.instance, "cur_fuel", 50f);
         NewFeatures.instance.FuelPanel_Buy();
+        SetField(NewFeatures.instance, "cur_fuel", 50f);
         NewFeatures.instance.FuelPanel_Buy();
         PickUp();
         DropOff();
