@@ -420,19 +420,33 @@ public class JobTests : GameTest
         power.PlusVal();
         Find<TiresA>().NextEnable();
 
-        MainMenuManager.instance.Garage_ColorClick("Color2");
-        Assert.False(tuning.TuningPanel.activeSelf);
-        Assert.True(tuning.GaragePanel.activeSelf);
-        Assert.Equal(1.2f, ZPlayerPrefs.GetFloat("Power0"), 3);
-        Assert.Equal(1, ZPlayerPrefs.GetInt("WheelInt0"));
-
         StartCareer();
         Assert.Equal(1.2f, Car.GetComponent<Drivetrain>().powerMultiplier, 3);
         Assert.Equal(20000f, Car.GetComponent<Axles>().frontAxle.suspensionRate);
         Assert.Same(Find<PlayTuning>().Cars[0].MeshReplace[1], Car.transform.Find("Wheel0").GetComponent<MeshFilter>().mesh);
 
+        // A relaunch shows car 0's tuning; car 1 shows the sliders' own values and wheel 0.
         Relaunch();
         Assert.False(Find<TuningSelect>().arrow.activeSelf);
+        Assert.Equal(1.2f, GameSettingsInstance.instance.Power.value, 3);
+        Assert.True(Find<TiresA>().objects[1].activeSelf);
+        Cash(5000);
+        MainMenuManager menu = MainMenuManager.instance;
+        menu.ButtonEvents("Garage");
+        Find<TuningSelect>().ButtonEvents("TuningEnable");
+        menu.ButtonEvents("Garage_Right");
+        Assert.False(Find<TuningSelect>().TuningPanel.activeSelf);
+        Assert.Equal(1f, GameSettingsInstance.instance.Power.value);
+        Assert.True(Find<TiresB>().objects[0].activeSelf);
+        menu.ButtonEvents("Garage_Purchase");
+        menu.ButtonEvents("Garage_PurchaseDiaglog_Yes");
+        menu.ButtonEvents("Garage_Purchase");
+        StartCareer();
+        Assert.Equal("Taxi1", Car.name);
+        Assert.Equal(1f, Car.GetComponent<Drivetrain>().powerMultiplier);
+        Assert.Same(Find<PlayTuning>().Cars[1].MeshReplace[0], Car.transform.Find("Wheel0").GetComponent<MeshFilter>().mesh);
+        Assert.Equal(1.2f, ZPlayerPrefs.GetFloat("Power0"), 3);
+        Assert.Equal(1, ZPlayerPrefs.GetInt("WheelInt0"));
     }
 
     [Fact]

@@ -250,6 +250,7 @@ namespace UnityEngine
 
         static void RemoveComponent(Component c)
         {
+            if (c.awoken && c is MonoBehaviour b) Send(b, "OnDestroy");
             c.destroyed = true;
             componentsInOrder.Remove(c);
             if (!(c is Transform)) c.gameObject.components.Remove(c);
