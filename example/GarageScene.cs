@@ -98,7 +98,9 @@ public static class GarageScene
         // Rewards, offers, shop and social.
         Add<RewaredPack>("RewaredPack");
         var panels = Add<Panels>("Panels");
-        Hidden(panels, "StarterPackPanel", "ShopPanel", "FreeCashPanel", "RewaredPanel", "ClosePanel");
+        Hidden(panels, "ClosePanel");
+        foreach (string panel in new[] { "StarterPackPanel", "ShopPanel", "FreeCashPanel", "RewaredPanel" })
+            Set(panels, panel, Obj(panel, panels.ClosePanel.transform, false));
         var offers = Add<Teklfiler>("Teklfiler");
         Hidden(offers, "LittlePack", "MediumPack", "RemoveAdsPack", "StarterPack", "FreeCashPanel", "RewaredFreeCash", "RewaredFreeXP",
             "RewaredUnlimitedGame", "RewaredFreeMod", "RewaredFreeCar0", "RewaredCashPack0", "RewaredFreeCar1", "RewaredCashPack1");
@@ -134,7 +136,9 @@ public static class GarageScene
         clickOther.timeEnabled = chests.gameObject;
         clickOther.Rate = WithButton("RateButton");
         clickOther.Rate2 = WithButton("RateButton2");
-        Add<MoneyEnable>("MoneyEnable").ButtonPanel = WithButton("MoneyButton", null);
+        GameObject moneyButton = WithButton("MoneyButton");
+        moneyButton.GetComponent<Button>().interactable = false;
+        Add<MoneyEnable>("MoneyEnable").ButtonPanel = moneyButton;
         Add<Purchaser>("Purchaser");
         var rewardedAds = Add<UnityAdsButton>("UnityAdsButton");
         Add<UnityAdd>("UnityAdd");
@@ -156,7 +160,8 @@ public static class GarageScene
         topUsers.FUser4 = 97;
         topUsers.FUser5 = 64;
 
-        // Career, free mode and challenge.
+        // Career, free mode and challenge; the level-up after a challenge chapter starts first.
+        Add<ChallanceLevelUp>("ChallanceLevelUp");
         var packs = Add<ChaptterChance>("ChaptterChance");
         packs.objects = Many("ChapterPack", 3, false);
         Hidden(packs, "ChappterPanel");
@@ -165,7 +170,7 @@ public static class GarageScene
         for (int i = 0; i < 3; i++)
         {
             chapters.Standart.Add(new ChapterSelect.Game_Standart { StandartCheck = i + 1 });
-            chapters.TimeTrail.Add(new ChapterSelect.Game_TimeTrail { StandartCheck = i + 1, TimeTrailCheck = 300 + 120 * i });
+            chapters.TimeTrail.Add(new ChapterSelect.Game_TimeTrail { StandartCheck = i + 1, TimeTrailCheck = 100 + 20 * i });
             chapters.RedLight.Add(new ChapterSelect.Game_RedLight { StandartCheck = i + 1, RedLightCheck = 3 - i });
             chapters.Crash.Add(new ChapterSelect.Game_Crash { StandartCheck = i + 1, CrashCheck = 3 - i });
             chapters.Xp.Add(new ChapterSelect.Game_Xp { XpCheck = 500 * (i + 1) });
@@ -182,7 +187,6 @@ public static class GarageScene
         challenge.DrStart = intro;
         challenge.unityAds = rewardedAds;
         LoadingScreen(challenge);
-        Add<ChallanceLevelUp>("ChallanceLevelUp");
 
         // Small helpers on the menu's buttons.
         Add<CashSystem>("CashSystem");

@@ -13,8 +13,13 @@ public static class PlayScene
     /// <summary>Layer of the obstacles the parking sensor sees.</summary>
     public const int ObstacleLayer = 8;
 
-    // Pickups lie within 60 units of the car's start, drop-offs 300 to 500 units away.
-    public static readonly Vector3[] Pickups = { new Vector3(20, 0, 10), new Vector3(-30, 0, 25), new Vector3(35, 0, -20), new Vector3(10, 0, 45) };
+    // Pickups lie within 60 units of the car's start and beside each drop-off, drop-offs 300 to
+    // 500 units from the start.
+    public static readonly Vector3[] Pickups =
+    {
+        new Vector3(20, 0, 10), new Vector3(-30, 0, 25), new Vector3(35, 0, -20), new Vector3(10, 0, 45),
+        new Vector3(365, 0, 10), new Vector3(15, 0, 435), new Vector3(-285, 0, 310), new Vector3(275, 0, -250),
+    };
     public static readonly Vector3[] DropOffs = { new Vector3(350, 0, 0), new Vector3(0, 0, 420), new Vector3(-300, 0, 300), new Vector3(260, 0, -260) };
     public static readonly Vector3 PetrolStation = new Vector3(-40, 0, -40);
     public static readonly Vector3 RedLight = new Vector3(60, 0, 0);
@@ -153,7 +158,6 @@ public static class PlayScene
         wall.layer = ObstacleLayer;
         wall.AddComponent<BoxCollider>().size = new Vector3(10, 3, 1);
         Trigger(At("Coin", new Vector3(0, 0, -20)), Vector3.one).gameObject.AddComponent<CoinBehaviour>();
-        Add<Point>("Point").Target = manager.Vehicles[0].transform;
         Add<PointTest>("PointTest");
         Add<PositionStablizer>("MapLabel").x = 10f;
         Add<Distanotor>("Distanotor");
@@ -161,6 +165,7 @@ public static class PlayScene
         Add<EditorV2>("EditorV2");
         Add<MissonEditor>("MissonEditor");
         Add<TransformClientCar>("TransformClientCar");
+        Hidden(Add<MisssionFailed>("MisssionFailed"), "MissonFailedPanel", "NoCash");
 
         if (!free && !mission && !challenge)
         {
@@ -175,7 +180,6 @@ public static class PlayScene
             var chapter = Add<ChapterButton>("ChapterButton");
             Hidden(chapter, "FinialPanel", "Complete", "Failed", "StandartPanel", "TimeTrailPanel", "RedLightPanel", "CrashPanel", "RcTipeXpPanel", "RcTipeCashPanel", "ChallancePanel");
             chapter.FinialPanel.AddComponent<StatsChapter>();
-            Hidden(Add<MisssionFailed>("MisssionFailed"), "MissonFailedPanel", "NoCash");
             Add<UnityRewardedMissonFailed>("UnityRewardedMissonFailed");
         }
         if (mission || challenge)
@@ -216,8 +220,11 @@ public static class PlayScene
         car.AddComponent<BoxCollider>().size = new Vector3(2, 1.5f, 4.5f);
         car.AddComponent<Rigidbody>();
         var drivetrain = car.AddComponent<Drivetrain>();
+        // The driver's seat and a view beside the front right wheel.
         drivetrain.FPS_CamPos = Obj("FPS_CamPos", car.transform).transform;
+        drivetrain.FPS_CamPos.localPosition = new Vector3(-0.4f, 1.1f, 0.2f);
         drivetrain.Wheel_CamPos = Obj("Wheel_CamPos", car.transform).transform;
+        drivetrain.Wheel_CamPos.localPosition = new Vector3(1.3f, 0.5f, 0.6f);
         drivetrain.ArrowScript = arrow;
         car.AddComponent<Axles>();
         car.AddComponent<CarDynamics>();
@@ -248,6 +255,10 @@ public static class PlayScene
         GameObject zone = Obj("OptimiZone", car.transform);
         zone.tag = "Optimi";
         Trigger(zone, new Vector3(120, 10, 120));
+        var point = Add<Point>("Point", car.transform);
+        point.Target = car.transform;
+        point.height = 3f;
+        point.isReady = true;
         var shadow = Add<RCCShadowRotConst>("Shadow", car.transform);
         shadow.shadow = shadow.transform;
         shadow.Player = car.transform;

@@ -187,6 +187,12 @@ public class JobTests : GameTest
         Find<FreeCashBottomAds>().ClickAds();
         Assert.True(panels.FreeCashPanel.activeSelf);
         Assert.False(panels.ShopPanel.activeSelf);
+        panels.CloseAll();
+        Assert.False(panels.FreeCashPanel.activeInHierarchy);
+        GameObject money = Find<MoneyEnable>().ButtonPanel;
+        Assert.False(money.GetComponent<Button>().interactable);
+        Find<MoneyEnable>().ClickOpen();
+        Assert.True(money.GetComponent<Button>().interactable);
         Assert.True(Find<BannerScript>().StarterPack.activeSelf);
 
         TimeEnable chests = UnityEngine.Object.FindObjectsOfType<TimeEnable>().First();
@@ -318,7 +324,7 @@ public class JobTests : GameTest
         Find<ChapterSelect>().ChapterSel("TimeTrail");
         Benzin fuel = Find<Benzin>();
         Assert.True(fuel.CarSelect.activeSelf);
-        Assert.Equal(420f, PlayerPrefs.GetFloat("TimeTrailCheckInt"));
+        Assert.Equal(120f, PlayerPrefs.GetFloat("TimeTrailCheckInt"));
         Assert.Equal(2, PlayerPrefs.GetInt("StandartCheckInt"));
 
         ZPlayerPrefs.SetInt("Benzin", 0);
@@ -377,6 +383,8 @@ public class JobTests : GameTest
         Assert.Equal(1, PlayerPrefs.GetInt("ChChanc"));
         Assert.Equal(1, PlayerPrefs.GetInt("ChChance"));
         Assert.Equal(0, PlayerPrefs.GetInt("Chapter"));
+        Assert.True(Find<ChaptterChance>().objects[1].activeSelf);
+        Assert.Equal("10", Find<Benzin>().BenInt.text);
 
         MainMenuManager.instance.ButtonEvents("ChallanceGame");
         Step(2);
@@ -480,6 +488,7 @@ public class JobTests : GameTest
         Assert.True(run.CountdownStarting > countdown + 60);
         Assert.Equal(place.x, PlayerPrefs.GetFloat("Player Position X"));
         Assert.Equal(0, MiniMapNavigation.instance._line.positionCount);
+        Assert.True(Vector3.Distance(run.Pedestrian_Target.position, Car.transform.position) <= 60);
 
         run.CountdownStarting = 0.5f;
         Step(1);
@@ -489,6 +498,9 @@ public class JobTests : GameTest
         Assert.Equal("Customer : <color=orange>1</color>", MobileButtons.instance.GameOver_CustomerText.text);
         Assert.Equal("Total Pay : <color=orange>" + fare.ToString("$0.00") + "</color>", MobileButtons.instance.GameOver_TotalPay.text);
         Assert.Equal(1, ZPlayerPrefs.GetInt("TotalCustomer"));
+        Find<MisssionFailed>().MainMenuEnable();
+        Step(0.1f);
+        Assert.Equal("Garage", Scene);
     }
 
     [Fact]
@@ -703,17 +715,15 @@ public class JobTests : GameTest
 
         rig.ChangeCamera();
         Assert.Same(Car.GetComponent<Drivetrain>().FPS_CamPos, rig.transform.parent);
+        Vector3 seat = rig.transform.position;
         rig.ChangeCamera();
         Assert.Same(Car.GetComponent<Drivetrain>().Wheel_CamPos, rig.transform.parent);
+        Assert.NotEqual(seat, rig.transform.position);
         rig.ChangeCamera();
         Assert.Null(rig.transform.parent);
         Assert.Equal(CarCamera.CameraType.Orbit, rig.CurCamera);
 
-        Point point = Find<Point>();
-        point.isReady = true;
-        point.height = 3;
-        Step(0.1f);
-        Assert.Equal(Car.transform.position + new Vector3(0, 3, 0), point.transform.position);
+        Assert.Equal(Car.transform.position + new Vector3(0, 3, 0), Find<Point>().transform.position);
         Assert.Equal(Car.transform.position, Car.transform.Find("Shadow").position);
         Assert.Equal(10f, Find<PositionStablizer>().transform.position.x);
         Assert.True(RenderSettings.fog);

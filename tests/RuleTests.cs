@@ -204,7 +204,7 @@ public class RuleTests : GameTest
         Find<Chaptter>().MainMenu();
         Assert.Equal(0, PlayerPrefs.GetInt("ChChanc"));
         Assert.Equal("Mission Complete", PlayChapter("Cash", () => Chaptter.instance.Cash = 150));
-        Assert.Equal("Mission Failed", PlayChapter("TimeTrail", () => Chaptter.instance.TimeTrailCheck = 0.5f));
+        Assert.Equal("Mission Failed", PlayChapter("TimeTrail", () => Step(101)));
         Assert.True(ChapterButton.instance.Failed.activeSelf);
         Assert.Equal("Mission Failed", PlayChapter("RedLight", () => DriveInAndOut(PlayScene.RedLight, 3)));
         Assert.Equal("Mission Failed", PlayChapter("Crash", () => DriveInAndOut(PlayScene.Wall, 3)));
