@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Reflection;
@@ -26,6 +27,9 @@ public static class Program
     public static void Main()
     {
         CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
+        // The download-counter stand-in answers the game's requests, which reach it through http_proxy.
+        var server = new DownloadCounterServer();
+        Environment.SetEnvironmentVariable("http_proxy", "http://127.0.0.1:" + server.Port);
         RegisterScenes();
         Engine.LoadScene("Garage");
         Engine.Frame();
@@ -65,6 +69,10 @@ public static class Program
                 foreach (Text t in UnityEngine.Object.FindObjectsOfType<Text>()) Console.WriteLine(t.name + ": " + t.text);
                 foreach (InputField t in UnityEngine.Object.FindObjectsOfType<InputField>()) Console.WriteLine(t.name + ": " + t.text);
                 foreach (TextMeshPro t in UnityEngine.Object.FindObjectsOfType<TextMeshPro>()) Console.WriteLine(t.name + ": " + t.text);
+                foreach (string label in Engine.GuiLabels) Console.WriteLine("GUI: " + label);
+                break;
+            case "show":
+                Show(words[1]);
                 break;
             default:
                 Call(words[0], rest);
@@ -107,6 +115,39 @@ public static class Program
         Engine.Step(Math.Max(seconds, Engine.FrameTime));
         Input.touches = new UnityEngine.Touch[0];
         foreach (IPointerUpHandler h in go.GetComponents<IPointerUpHandler>()) h.OnPointerUp(data);
+        Button button = go.GetComponent<Button>();
+        if (button != null && button.interactable) button.onClick.Invoke();
+    }
+
+    /// <summary>
+    /// Prints an object, active or not, as an inspector would: its active flags, position and
+    /// rotation, and for each component its public numbers, flags, texts, colours, vectors and the
+    /// names of the assets set on it.
+    /// </summary>
+    static void Show(string name)
+    {
+        GameObject go = Engine.Objects.Where(g => g.name == name).OrderByDescending(g => g.activeInHierarchy).FirstOrDefault();
+        if (go == null)
+        {
+            Console.WriteLine("No object named " + name);
+            return;
+        }
+        Console.WriteLine(name + ": activeSelf " + go.activeSelf + ", activeInHierarchy " + go.activeInHierarchy
+            + ", position " + go.transform.position + ", rotation " + go.transform.eulerAngles);
+        foreach (Component c in go.GetComponents<Component>().Where(c => !(c is Transform)))
+        {
+            var values = new List<string>();
+            for (Type t = c.GetType(); t != typeof(Component); t = t.BaseType)
+                foreach (MemberInfo m in t.GetMembers(BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly))
+                {
+                    object value = m is FieldInfo f ? f.GetValue(c)
+                        : m is PropertyInfo p && p.CanRead && p.GetIndexParameters().Length == 0 ? p.GetValue(c) : null;
+                    if (value is UnityEngine.Object asset && !(asset is GameObject) && !(asset is Component)) value = asset.name;
+                    if (value is string || value is bool || value is Enum || value is Color || value is Vector2 || value is Vector3 || (value != null && value.GetType().IsPrimitive))
+                        values.Add(m.Name + " = " + value);
+                }
+            Console.WriteLine("  " + c.GetType().Name + ": " + string.Join(", ", values));
+        }
     }
 
     /// <summary>Types into an input field and ends the edit, which runs the field's listeners.</summary>
@@ -134,15 +175,17 @@ public static class Program
             Console.WriteLine("No active " + parts[0]);
             return;
         }
-        MethodInfo method = type.GetMethods(BindingFlags.Instance | BindingFlags.Public)
-            .FirstOrDefault(m => m.Name == parts[1] && m.GetParameters().Length == (argument == null ? 0 : 1));
+        int count = argument == null ? 0 : 1;
+        MethodInfo method = type.GetMethods(BindingFlags.Instance | BindingFlags.Public).FirstOrDefault(m => m.Name == parts[1]
+            && m.GetParameters().Count(p => !p.IsOptional) <= count && count <= m.GetParameters().Length);
         if (method == null)
         {
             Console.WriteLine("Unknown method: " + target);
             return;
         }
-        object[] args = argument == null ? null
-            : new[] { Convert.ChangeType(argument, method.GetParameters()[0].ParameterType, CultureInfo.InvariantCulture) };
+        // An optional parameter left out takes its default value.
+        object[] args = method.GetParameters().Select(p => argument == null ? System.Type.Missing
+            : Convert.ChangeType(argument, p.ParameterType, CultureInfo.InvariantCulture)).ToArray();
         try { method.Invoke(component, args); }
         catch (TargetInvocationException e) { Engine.LogException(e.InnerException); }
     }

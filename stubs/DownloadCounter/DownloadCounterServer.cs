@@ -1,7 +1,7 @@
 // Stand-in for the game's download-counter server, on 127.0.0.1 and reached through http_proxy:
 // it takes a request for any address, answers a POST (the download event) with "success" and a
 // GET with a small HTML page whose root element declares itemtype http://schema.org/WebPage,
-// which is what NetworkCheck looks for.
+// which is what NetworkCheck looks for. It prints each download event's answer.
 using System;
 using System.IO;
 using System.Net;
@@ -56,6 +56,7 @@ public sealed class DownloadCounterServer : IDisposable
             {
                 System.Threading.Interlocked.Increment(ref Posts);
                 body = PostReply;
+                Console.WriteLine("Download counter: download event answered " + body);
             }
             byte[] bytes = Encoding.UTF8.GetBytes(body);
             byte[] head = Encoding.ASCII.GetBytes("HTTP/1.1 200 OK\r\nContent-Type: text/html\r\nContent-Length: " + bytes.Length + "\r\nConnection: close\r\n\r\n");

@@ -1,5 +1,6 @@
-// Stand-in for Unity's built-in components: audio, animator, camera, renderers and assets
-// (blank placeholders that keep what is set on them) and box physics without forces.
+// Stand-in for Unity's built-in components: audio (a sound that starts prints one line), animator,
+// camera, renderers and assets (blank placeholders that keep what is set on them) and box physics
+// without forces.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -17,9 +18,15 @@ namespace UnityEngine
         public bool loop;
         public bool playOnAwake = true;
         public bool isPlaying { get; private set; }
-        public void Play() => isPlaying = true;
+        public void Play()
+        {
+            isPlaying = true;
+            Sound(clip);
+        }
         public void Stop() => isPlaying = false;
-        public void PlayOneShot(AudioClip clip) { }
+        public void PlayOneShot(AudioClip clip) => Sound(clip);
+        // What the speakers would play, named by its clip or else by its source's object.
+        void Sound(AudioClip played) => Console.WriteLine("Sound: " + (played != null ? played.name : gameObject.name) + " at " + Time.time.ToString("0.00") + " s");
     }
 
     public class Animator : Behaviour

@@ -47,6 +47,8 @@ namespace UnityEngine
         /// <summary>Strings drawn with GUI.Label during the last frame.</summary>
         public static readonly List<string> GuiLabels = new List<string>();
         public static bool QuitRequested { get; internal set; }
+        /// <summary>The loaded scenes' objects, active or not, for a host that shows them.</summary>
+        public static IEnumerable<GameObject> Objects => objects.Where(go => !go.destroyed && !go.isAsset);
 
         class InvokeEntry { public MonoBehaviour owner; public MethodInfo method; public double due; public float repeat; }
 

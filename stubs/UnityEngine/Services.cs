@@ -1,6 +1,7 @@
 // Plain stand-ins for the ad, store and sign-in services (Unity Ads, Unity IAP, Google Play Games).
 // Ads are ready once initialised and report Finished unless a test sets another result; the store
 // answers unpaid unless a test marks a product paid; sign-in is refused unless a test signs in.
+// Shown ads and the sign-in service's answers print one line each.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -153,23 +154,30 @@ namespace GooglePlayGames
 
         public static PlayGamesPlatform Activate() => Instance;
         public bool IsAuthenticated() => signedIn;
-        public void Authenticate(Action<bool> callback) => callback(signedIn);
+        public void Authenticate(Action<bool> callback) => callback(Answer("sign-in", "granted"));
 
         public void UnlockAchievement(string achievementID, Action<bool> callback)
         {
-            if (signedIn) Unlocked.Add(achievementID);
+            if (Answer("achievement " + achievementID, "unlocked")) Unlocked.Add(achievementID);
             callback(signedIn);
         }
 
         public void ReportScore(long score, string board, Action<bool> callback)
         {
-            if (signedIn) Scores.Add(score);
+            if (Answer("score " + score, "reported")) Scores.Add(score);
             callback(signedIn);
         }
 
         public void ShowLeaderboardUI(string leaderboardId)
         {
-            if (signedIn) LeaderboardShown++;
+            if (Answer("leaderboard", "shown")) LeaderboardShown++;
+        }
+
+        /// <summary>Prints what the service did with a call, as the ads do.</summary>
+        bool Answer(string call, string done)
+        {
+            Console.WriteLine("Play Games: " + call + " -> " + (signedIn ? done : "refused, not signed in"));
+            return signedIn;
         }
     }
 }
