@@ -955,10 +955,6 @@ public class NewFeatures : MonoBehaviour {
 				StopCoroutine(SignalIE);
 				SignalIE = null;
 			}
-			_car.Back_LeftSignal.SetActive(false);
-			_car.Back_RightSignal.SetActive(false);
-			_car.Front_LeftSignal.SetActive(false);
-			_car.Front_RightSignal.SetActive(false);
 			SignalIE = Signals(0);
 			StartCoroutine(SignalIE);
 		}
@@ -1002,10 +998,6 @@ public class NewFeatures : MonoBehaviour {
 				StopCoroutine(SignalIE);
 				SignalIE = null;
 			}
-			_car.Back_LeftSignal.SetActive(false);
-			_car.Back_RightSignal.SetActive(false);
-			_car.Front_LeftSignal.SetActive(false);
-			_car.Front_RightSignal.SetActive(false);
 			SignalIE = Signals(1);
 			StartCoroutine(SignalIE);
 		}
@@ -1048,10 +1040,6 @@ public class NewFeatures : MonoBehaviour {
 				StopCoroutine(SignalIE);
 				SignalIE = null;
 			}
-			_car.Back_LeftSignal.SetActive(false);
-			_car.Back_RightSignal.SetActive(false);
-			_car.Front_LeftSignal.SetActive(false);
-			_car.Front_RightSignal.SetActive(false);
 			SignalIE = Signals(2);
 			StartCoroutine(SignalIE);
 		}
@@ -1077,12 +1065,17 @@ public class NewFeatures : MonoBehaviour {
 	bool isLightOpen;
 	/// <summary>
 	/// lightCode is 0 for left, 1 for right and 2 for all four (hazard). The lamps and the button
-	/// sprite alternate every SignalSpeed seconds, a full cycle of 0.6 s with the default 0.3. The
-	/// looping tick sound starts once and is stopped by the button handlers.
+	/// sprite alternate every SignalSpeed seconds, a full cycle of 0.6 s with the default 0.3, after
+	/// the lamps of an earlier signal are switched off. The looping tick sound starts once and is
+	/// stopped by the button handlers.
 	/// </summary>
 	IEnumerator Signals(int lightCode)
 	{
 		isLightOpen = true;
+		_car.Back_LeftSignal.SetActive(false);
+		_car.Back_RightSignal.SetActive(false);
+		_car.Front_LeftSignal.SetActive(false);
+		_car.Front_RightSignal.SetActive(false);
 		signals_source.Play();
 		
 		while(true)
