@@ -52,6 +52,7 @@ public class Chaptter : MonoBehaviour {
     int CustomerCount;
 
     int MissionCompleteInt;
+    bool isFinalGame;
 
     public int GarageChapter;
     void Awake()
@@ -194,10 +195,11 @@ public class Chaptter : MonoBehaviour {
 
     }
     /// <summary>
-    /// Can be called on many frames before the panel opens, queuing one Invoke each time.
+    /// Decides the chapter once: after this, Update checks no goal again.
     /// </summary>
     private void FinalGame()
     {
+        isFinalGame = true;
         if (Result)
         {
             Invoke("MissonComplete",5f);
@@ -209,6 +211,7 @@ public class Chaptter : MonoBehaviour {
     }
     void Update()
     {
+       if (isFinalGame) return;
        // Goals and counts are reread every frame so changes written by other scripts show at once.
        Standart=PlayerPrefs.GetInt("PlayerMusteriSayi");
        StandartCheck = PlayerPrefs.GetInt("StandartCheckInt");
@@ -280,8 +283,7 @@ public class Chaptter : MonoBehaviour {
                 FinalGame();
                 PlayerPrefs.SetInt("StandartCheckInt", 0);
             }
-            // Checked even after a win on the same frame, so both results can be set in one frame.
-            if (RedLight == RedLightCheck)
+            else if (RedLight == RedLightCheck)
             {
                 Result = false;
                 FinalGame();

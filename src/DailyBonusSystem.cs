@@ -149,7 +149,7 @@ public class DailyBonusSystem : MonoBehaviour
             // The window counts from the claim time, not midnight. A claim at 21:00 allows the
             // next one from 21:00 the following day, and the streak resets after 21:00 two days
             // later.
-            AlreadyGift = System.DateTime.Now.ToString("dd.MM.yyyy HH.mm.ss");
+            AlreadyGift = System.DateTime.Now.ToString("dd.MM.yyyy HH.mm.ss", CultureInfo.InvariantCulture);
 
             ZPlayerPrefs.SetString("dailyDate", AlreadyGift);
             ZPlayerPrefs.SetInt("dailyDateDayIndex", CurrentDay);

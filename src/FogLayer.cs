@@ -7,13 +7,15 @@ using UnityEngine;
 public class FogLayer : MonoBehaviour
 {
     public bool isFog;
+    private bool oldFog;
     private void OnPreRender()
     {
+        oldFog = RenderSettings.fog;
         RenderSettings.fog = isFog;
     }
 
     private void OnPostRender()
     {
-        RenderSettings.fog = isFog;
+        RenderSettings.fog = oldFog;
     }
 }

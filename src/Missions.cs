@@ -13,6 +13,7 @@ public class Missions : MonoBehaviour
     private string FinishText;
     public Text SText;
     public Text FText;
+    private bool StartPanelShown;
 
     // Start is called before the first frame update
     void Start()
@@ -35,11 +36,15 @@ public class Missions : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // Checked every frame. While Gorev1 is 1, the start panel is forced open and the finish
-        // flag is reset unless TotalCustomer is exactly 1.
+        // Checked every frame. While Gorev1 is 1, the start panel opens once, so it can be closed,
+        // and the finish flag is reset unless TotalCustomer is exactly 1.
         if (PlayerPrefs.GetInt("Gorev1") == 1) 
         {
-            MissionsStartPanel.SetActive(true);
+            if (!StartPanelShown)
+            {
+                MissionsStartPanel.SetActive(true);
+                StartPanelShown = true;
+            }
             SText.text = "1 Tane Müşteri Al teslim et";
             PlayerPrefs.SetInt("GorevBittdi1", 0);
             if (ZPlayerPrefs.GetInt("TotalCustomer") == 1)

@@ -4,6 +4,7 @@ public class MissonManager : MonoBehaviour
 {
     public GameObject StarterPanel, FinisPanel;
     public Text StarterText, FinisText;
+    private bool FinisPanelShown;
     void Start()
     {
         // The starter notice opens on every scene load, whatever the mission progress.
@@ -12,11 +13,11 @@ public class MissonManager : MonoBehaviour
     }
     private void Update()
     {
-        // This runs every frame, so while TotalCustomer stays 1 the finish panel is reactivated
-        // even after OkeyFinis closes it.
-        if (ZPlayerPrefs.GetInt("TotalCustomer")==1)
+        // This runs every frame; the finish panel opens once, so OkeyFinis can close it.
+        if (ZPlayerPrefs.GetInt("TotalCustomer")==1 && !FinisPanelShown)
         {
             FinisPanelEnable();
+            FinisPanelShown = true;
         }
         
     }

@@ -265,6 +265,8 @@ public class PedestrianSystem : MonoBehaviour
                     revenueCoin = 0f;
 
                     MusteriAlindimi = true;
+                    // Each pickup gives the countdown 70 more seconds too.
+                    CountdownStarting += CustomerTime_Take;
                     // -100 is below both the XP check (> -1) and the cash checks (> -10), so only
                     // the added seconds pop up and no cash is saved.
                     StartCoroutine(Displays(CustomerTime_Take, -100, -100));

@@ -54,7 +54,7 @@ public class TimeEnable : MonoBehaviour
 			}
 			else if (PlayerPrefs.GetInt("NextEnable") == 3)
 			{
-				Video4.GetComponent<UnityEngine.UI.Button>().interactable = false;
+				Video4.GetComponent<UnityEngine.UI.Button>().interactable = true;
 				Video4.GetComponent<TimedChest>().enabled = true;
 				Video3.GetComponent<TimedChest>().enabled = true;
 				Video2.GetComponent<TimedChest>().enabled = true;

@@ -14,7 +14,7 @@ public class nameGenerator : MonoBehaviour
     void Start()
     {
         TextAsset textFile = (TextAsset)Resources.Load("Names");
-        string[] lines = textFile.text.Split("\n"[0]);
+        string[] lines = textFile.text.Replace("\r", string.Empty).Split("\n"[0]);
 
         bool readingFirstNames = true;
         for (int i = 0; i < lines.Length; i++)

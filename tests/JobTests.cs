@@ -205,6 +205,9 @@ public class JobTests : GameTest
         chests.Video1.GetComponent<Button>().interactable = false;
         Step(61);
         Assert.True(chests.Video1.GetComponent<Button>().interactable);
+        chests.InterPlus();
+        chests.InterPlus();
+        Assert.True(chests.Video4.GetComponent<Button>().interactable);
     }
 
     [Fact]
@@ -470,14 +473,16 @@ public class JobTests : GameTest
         Vector3 facing = arrow.transform.forward;
         Assert.Equal(Math.Atan2(toCustomer.x, toCustomer.z), Math.Atan2(facing.x, facing.z), 3);
         int cash = ZPlayerPrefs.GetInt("Cash");
+        float countdown = run.CountdownStarting;
 
         Vector3 pickup = PickUp();
         Assert.True(run.Pedestrian_Model == null);
         Assert.Same(run.Pedestrian_Place, arrow.Target);
         Assert.Equal(2, MiniMapNavigation.instance._line.positionCount);
         Assert.Equal(cash, ZPlayerPrefs.GetInt("Cash"));
+        Assert.True(run.CountdownStarting > countdown + 60);
 
-        float countdown = run.CountdownStarting;
+        countdown = run.CountdownStarting;
         Vector3 place = DropOff();
         float km = Vector3.Distance(place, pickup) * 1f / 2.01f / 100f;
         float fare = 10f + Mathf.Round(61 * km * 10.0f) / 10.0f;
@@ -726,7 +731,17 @@ public class JobTests : GameTest
         Assert.Equal(Car.transform.position + new Vector3(0, 3, 0), Find<Point>().transform.position);
         Assert.Equal(Car.transform.position, Car.transform.Find("Shadow").position);
         Assert.Equal(10f, Find<PositionStablizer>().transform.position.x);
-        Assert.True(RenderSettings.fog);
+        FogProbe probe = Find<FogLayer>().gameObject.AddComponent<FogProbe>();
+        Step(0.1f);
+        Assert.True(probe.FogWhileRendering);
+        Assert.False(RenderSettings.fog);
+    }
+
+    /// <summary>Records the fog its camera renders with.</summary>
+    public class FogProbe : MonoBehaviour
+    {
+        public bool FogWhileRendering;
+        void OnPreRender() => FogWhileRendering = RenderSettings.fog;
     }
 
     [Fact]
@@ -737,6 +752,9 @@ public class JobTests : GameTest
         Missions missions = Find<Missions>();
         Assert.True(missions.MissionsStartPanel.activeSelf);
         Assert.Equal("1 Tane Müşteri Al teslim et", missions.SText.text);
+        missions.MissionsStartPanelClose();
+        Step(0.1f);
+        Assert.False(missions.MissionsStartPanel.activeSelf);
         OnTriggerAi traffic = Find<OnTriggerAi>();
         Assert.True(traffic.GetComponent<AI_Car>().enabled);
         Assert.True(traffic._renderers0[0].enabled);
@@ -748,6 +766,9 @@ public class JobTests : GameTest
         Assert.True(missions.MissionsFinalPanel.activeSelf);
         Assert.Equal("Gorev Tamamlandi", missions.FText.text);
         Assert.True(Find<MissonManager>().FinisPanel.activeSelf);
+        Find<MissonManager>().OkeyFinis();
+        Step(0.1f);
+        Assert.False(Find<MissonManager>().FinisPanel.activeSelf);
         Assert.False(traffic.GetComponent<AI_Car>().enabled);
     }
 }

@@ -46,6 +46,14 @@ public class RuleTests : GameTest
         Assert.Equal(1100, ZPlayerPrefs.GetInt("Cash"));
         Assert.Equal(1, ZPlayerPrefs.GetInt("dailyDateDayIndex"));
         Assert.False(Find<DailyBonusSystem>().Day2_Tick.activeSelf);
+
+        // The claim time is stored in the Gregorian calendar whatever the device's culture.
+        CultureInfo.CurrentCulture = new CultureInfo("th-TH");
+        ZPlayerPrefs.SetString("dailyDate", HoursAgo(30));
+        Relaunch();
+        CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
+        DateTime claimed = DateTime.ParseExact(ZPlayerPrefs.GetString("dailyDate"), "dd.MM.yyyy HH.mm.ss", CultureInfo.InvariantCulture);
+        Assert.InRange(claimed, DateTime.Now.AddMinutes(-1), DateTime.Now);
     }
 
     [Fact]
@@ -206,6 +214,9 @@ public class RuleTests : GameTest
         Assert.Equal("Mission Complete", PlayChapter("Cash", () => Chaptter.instance.Cash = 150));
         Assert.Equal("Mission Failed", PlayChapter("TimeTrail", () => Step(101)));
         Assert.True(ChapterButton.instance.Failed.activeSelf);
+        Assert.Single(Engine.Log, line => line == "ChapterFakoEnable");
+        // Once decided, a chapter stays decided: a later time-out does not undo a win.
+        Assert.Equal("Mission Complete", PlayChapter("TimeTrail", () => { PickUp(); DropOff(); Step(101); }));
         Assert.Equal("Mission Failed", PlayChapter("RedLight", () => DriveInAndOut(PlayScene.RedLight, 3)));
         Assert.Equal("Mission Failed", PlayChapter("Crash", () => DriveInAndOut(PlayScene.Wall, 3)));
 

@@ -113,11 +113,11 @@ namespace UnityEngine
             RunCoroutines();
             Run(scripts, "LateUpdate");
             foreach (Camera cam in FindObjects<Camera>().Where(c => c.isActiveAndEnabled).ToList())
-                foreach (MonoBehaviour b in cam.GetComponents<MonoBehaviour>())
-                {
-                    Send(b, "OnPreRender");
-                    Send(b, "OnPostRender");
-                }
+            {
+                MonoBehaviour[] onCamera = cam.GetComponents<MonoBehaviour>();
+                foreach (MonoBehaviour b in onCamera) Send(b, "OnPreRender");
+                foreach (MonoBehaviour b in onCamera) Send(b, "OnPostRender");
+            }
             Run(scripts, "OnGUI");
             EndOfFrame();
         }
