@@ -125,6 +125,7 @@ public class GameSettingsInstanceOrg : MonoBehaviour {
         else if (_instance != this)
         {
             Destroy(gameObject);
+            return;
         }
 
         SceneManager.sceneLoaded += (Scene _scene, LoadSceneMode b) =>

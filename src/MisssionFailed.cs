@@ -60,11 +60,11 @@ public class MisssionFailed : MonoBehaviour
 			else if (LanguageManager.instance.CurLanguage == 2)
 			{
 				NoCash.SetActive(true);
-				NoCashText.text = "Не достаточно наличных."; BuyCash.text = "Nakit Satın Al";
+				NoCashText.text = "Не достаточно наличных."; BuyCash.text = "Купить наличные";
 			}else if(LanguageManager.instance.CurLanguage == 3)
 			{
 				NoCash.SetActive(true);
-				NoCashText.text = "Nicht genug Geld!"; BuyCash.text = "Nakit Satın Al";
+				NoCashText.text = "Nicht genug Geld!"; BuyCash.text = "Geld kaufen";
 			}
 
 

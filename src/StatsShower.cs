@@ -58,6 +58,8 @@ public class StatsShower : MonoBehaviour
 
         foreach (var current in _allobjects)
         {
+            if (current == null)
+                continue;
             var mesh = current.GetComponent<MeshRenderer>();
             if (mesh)
                 if (mesh.isVisible)
