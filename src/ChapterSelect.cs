@@ -92,6 +92,7 @@ public static ChapterSelect instance;
 				// Challance writes no goal value, so ChallanceCheckInt keeps whatever was stored
 				// before.
 				PlayerPrefs.SetInt("Chapter", 7);
+				PlayerPrefs.SetInt("RcTipeChallance", 1);
 				PlayerPrefs.SetInt("ChalSelect", 1);
 				Benzin.instance.GarageOpen();
 				break;

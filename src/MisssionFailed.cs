@@ -82,7 +82,7 @@ public class MisssionFailed : MonoBehaviour
 			{
 				Time.timeScale = 0;
 				MissonFailedPanel.SetActive(true);
-				TilesText.text = "Görev başarısız!";
+				TilesText.text = "Mission Failed!";
 				EditText.text = "Would you like  a second chance?";
 				MainMenu.text = "Main Menu";
 			}

@@ -4,6 +4,7 @@ public class RedAniamtion : MonoBehaviour
 {
     public static RedAniamtion instance;
     public bool isChallanceMod;
+    int redScreens;
     public void ColliderEnableFalse()
     {
         if (isChallanceMod)
@@ -13,9 +14,19 @@ public class RedAniamtion : MonoBehaviour
         
     }
 
+    public void OnTriggerEnter(Collider other)
+    {
+        if (other.tag == "RedScreen") redScreens++;
+    }
+
+    public void OnTriggerExit(Collider other)
+    {
+        if (other.tag == "RedScreen") redScreens--;
+    }
+
     /// <summary>
-    /// This runs every physics step for each overlapping collider, so the overlay state follows
-    /// whichever collider is processed last.
+    /// This runs every physics step for each overlapping collider; another trigger turns the
+    /// overlay off only while no red zone overlaps.
     /// </summary>
     public void OnTriggerStay(Collider other)
     {
@@ -30,7 +41,7 @@ public class RedAniamtion : MonoBehaviour
             // while triggers fire.
             MobileButtons.instance.RedPanel.GetComponent<RedAniamtionEdit>().AniIn();
         }
-        else
+        else if (redScreens == 0)
         {
             MobileButtons.instance.RedPanel.GetComponent<RedAniamtionEdit>().AniOut();
         }
