@@ -60,7 +60,7 @@ public class CarCamera : MonoBehaviour {
 	float zoom;
 	public LayerMask layerMask;
 
-	private bool lock0 = false;
+	private bool wasFollowing = false;
 
 	[Space]
 	[Header("FPS Camera")]
@@ -174,11 +174,11 @@ public class CarCamera : MonoBehaviour {
 			}
 
 			if (UISmoothRotator.CamRot) {
-				// lock0 is true only after a follow frame, so the first drag frame resyncs the
+				// wasFollowing is true only after a follow frame, so the first drag frame resyncs the
 				// angles from the current view.
-				if (lock0) {
+				if (wasFollowing) {
 					FixRot ();
-					lock0 = false;
+					wasFollowing = false;
 				}
 				// Touch delta is scaled by speed times 0.002. For example, 10 pixels at xSpeed 250
 				// gives 5 degrees of yaw.
@@ -195,9 +195,9 @@ public class CarCamera : MonoBehaviour {
 				transform.position = Vector3.Lerp (transform.position, position, Time.deltaTime * 15);
 			} else {
 				// The first follow frame after a drag restores the default distance.
-				if (!lock0) {
+				if (!wasFollowing) {
 					distance = dis_default;
-					lock0 = true;
+					wasFollowing = true;
 				}
 				var wantedRotationAngle = playerCar.eulerAngles.y;
 				var wantedHeight = playerCar.position.y + (height);

@@ -105,9 +105,9 @@ public class CarCheck : MonoBehaviour
     /// Takes the slot index as a string from the UI. Values outside "0" to "8" do nothing. The
     /// choice is saved before the fuel check, so tuning read at race start uses it.
     /// </summary>
-    public void CarsEL(string CpNumber)
+    public void CarsEL(string carIndex)
     {
-        switch (CpNumber)
+        switch (carIndex)
         {
             case "0":
                 ZPlayerPrefs.SetInt("SelectedCar", 0);

@@ -41,12 +41,12 @@ public static ChapterSelect instance;
 		PlayerPrefs.SetInt("ChalSelect", 0);
     }
 
-    public void ChapterSel(string CpNumber)
+    public void ChapterSel(string mode)
     {
 
 		// "Chapter" codes: 1 Standart, 2 TimeTrail, 3 RedLight, 4 Crash, 5 Xp, 6 Cash, 7
 		// Challance, 0 none; Chaptter.Start uses the same numbers.
-		switch (CpNumber)
+		switch (mode)
 		{
 			case "Standart":
 				PlayerPrefs.SetInt("StandartCheckInt", Standart[Chapter_Id].StandartCheck);

@@ -38,14 +38,14 @@ public class ChaptterChance : MonoBehaviour {
     public void Activate()
     {
         // Any index at or past the end wraps to 0, below 0 to the last; with 3 objects, 3 becomes 0.
-        int m_CurrentActiveObject = this.m_CurrentActiveObject >= objects.Length ? 0 : this.m_CurrentActiveObject < 0 ? objects.Length - 1 : this.m_CurrentActiveObject;
+        int nextActiveObject = m_CurrentActiveObject >= objects.Length ? 0 : m_CurrentActiveObject < 0 ? objects.Length - 1 : m_CurrentActiveObject;
 
         for (int i = 0; i < objects.Length; i++)
         {
-            objects[i].SetActive(i == m_CurrentActiveObject);
+            objects[i].SetActive(i == nextActiveObject);
         }
 
-        this.m_CurrentActiveObject = m_CurrentActiveObject;
+        m_CurrentActiveObject = nextActiveObject;
         PlayerPrefs.SetInt("ChChance", m_CurrentActiveObject);
     }
     public void ButtonEvents(string EVENT)

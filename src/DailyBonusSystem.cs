@@ -88,7 +88,7 @@ public class DailyBonusSystem : MonoBehaviour
 
             string AlreadyGift = ZPlayerPrefs.GetString("dailyDate", "");
 
-            bool Day10Bool = false;
+            bool alreadyPaid = false;
 
 
             // No stored date counts as a first run: day 1 is paid ($200 by default).
@@ -104,7 +104,7 @@ public class DailyBonusSystem : MonoBehaviour
                 // on any other text, ending Start before a new date is saved.
                 DateTime AlreadyGiftDate = DateTime.ParseExact(AlreadyGift, "dd.MM.yyyy HH.mm.ss", CultureInfo.InvariantCulture);
                 // A missing key reads 0.
-                int dd = ZPlayerPrefs.GetInt("dailyDateDayIndex");
+                int lastDay = ZPlayerPrefs.GetInt("dailyDateDayIndex");
 
                 // Under 24 hours since the last claim, nothing is paid, the stored date is kept,
                 // and isShowed stays false, so a later Start checks again.
@@ -121,23 +121,23 @@ public class DailyBonusSystem : MonoBehaviour
                 {
                     CurrentDay = 1;
                     AddCash(1);
-                    Day10Bool = true;
+                    alreadyPaid = true;
                 }
 
-                // After day 7 the cycle starts over at day 1. Day10Bool keeps this from paying
+                // After day 7 the cycle starts over at day 1. alreadyPaid keeps this from paying
                 // twice when the 48-hour reset already ran.
-                if (dd == 7 && !Day10Bool)
+                if (lastDay == 7 && !alreadyPaid)
                 {
                     CurrentDay = 1;
                     AddCash(1);
-                    Day10Bool = true;
+                    alreadyPaid = true;
                 }
 
 
-                // The next day in sequence: dd = 3 gives day 4 and pays Day4_Price_ (500).
-                if (!Day10Bool)
+                // The next day in sequence: lastDay = 3 gives day 4 and pays Day4_Price_ (500).
+                if (!alreadyPaid)
                 {
-                    CurrentDay = dd + 1;
+                    CurrentDay = lastDay + 1;
                     AddCash(CurrentDay);
                 }
 

@@ -704,8 +704,8 @@ public class MainMenuManager : MonoBehaviour
 
 
         // Ownership is read once and reused below for both the button state and the paint choice.
-        int GarageCar = ZPlayerPrefs.GetInt("PurchasedCar" + CurrentCarId);
-        if (GarageCar == 1)
+        int purchased = ZPlayerPrefs.GetInt("PurchasedCar" + CurrentCarId);
+        if (purchased == 1)
         {
             ColorPalet.SetActive(true);
             if (ZPlayerPrefs.GetInt("SelectedCar") == CurrentCarId)
@@ -801,7 +801,7 @@ public class MainMenuManager : MonoBehaviour
         Taxi_Logo.SetColor("_ReflectColor", GameSettingsInstanceOrg.instance.ReflectionColor);
         Taxi_Logo.SetColor("_SpecColor", GameSettingsInstanceOrg.instance.SpecularColor);
 
-        if (GarageCar == 1)
+        if (purchased == 1)
         {
             string ReadColor = ZPlayerPrefs.GetString("Color_Car" + CurrentCarId);
             // Stored names are "Color1" to "Color12"; an empty value (no paint chosen) falls back

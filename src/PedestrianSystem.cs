@@ -48,7 +48,7 @@ public class PedestrianSystem : MonoBehaviour
     private bool startLoading = false; // şoför yaklaştı mı?
     private bool isLoadingFinished = false; // yolcu alma/ bırakma bitti mi?
     private float loadingValue = 0f;
-    private float timer2 = 0;
+    private float cooldownTimer = 0;
     [HideInInspector]
     public float distanceTravelled = 0;
     [HideInInspector]
@@ -60,7 +60,7 @@ public class PedestrianSystem : MonoBehaviour
     public float KM, revenueCoin;
     private bool isGameOvered;
     [Space]
-    private float pet_minDistance = 60f;
+    private float pedestrianMaxDistance = 60f;
 
     public float TotalTimer;
     public float totalKM;
@@ -196,12 +196,12 @@ public class PedestrianSystem : MonoBehaviour
         // straight away at the same spot.
         if (isLoadingFinished)
         {
-            timer2 += Time.deltaTime;
+            cooldownTimer += Time.deltaTime;
 
-            if (timer2 > 2)
+            if (cooldownTimer > 2)
             {
                 isLoadingFinished = false;
-                timer2 = 0;
+                cooldownTimer = 0;
             }
         }
 
@@ -336,7 +336,7 @@ public class PedestrianSystem : MonoBehaviour
 
                 // Any value above 1 would do. startLoading false ends the loading branch, and the
                 // next approach resets the value to 0.
-                timer2 = 0;
+                cooldownTimer = 0;
                 MobileButtons.instance.Loading.SetActive(false);
                 loadingValue = 100f;
                 startLoading = false;
@@ -565,7 +565,7 @@ public class PedestrianSystem : MonoBehaviour
         {
             float distance = Vector3.Distance(PlayerCar.position, PedestrianPoss[i].position);
 
-            if (distance <= pet_minDistance)
+            if (distance <= pedestrianMaxDistance)
             {
                 if (LastPedestrian != null)
                 {
@@ -583,22 +583,22 @@ public class PedestrianSystem : MonoBehaviour
             Pedestrian_Target = _closeTarget[rndm.Next(_closeTarget.Count)];
         else // yakında bir nokta seçilemediyse en yakındaki noktayı seçiyor
         {
-            Transform _minDistanceFactory = null;
+            Transform _nearestTarget = null;
 
             for (int i = 0; i < PedestrianPoss.Count; i++)
             {
                 // The first point seeds the minimum for the nearest search.
                 if (i == 0)
                 {
-                    _minDistanceFactory = PedestrianPoss[i];
+                    _nearestTarget = PedestrianPoss[i];
                 }
                 else if (Vector3.Distance(PlayerCar.position, PedestrianPoss[i].position) < 
-                    Vector3.Distance(PlayerCar.position, _minDistanceFactory.position))
+                    Vector3.Distance(PlayerCar.position, _nearestTarget.position))
                 {
-                    _minDistanceFactory = PedestrianPoss[i];
+                    _nearestTarget = PedestrianPoss[i];
                 }
             }
-            Pedestrian_Target = _minDistanceFactory;
+            Pedestrian_Target = _nearestTarget;
         }
 
         // Remembered so the next choice can leave it out.

@@ -52,14 +52,14 @@ public class RandomPurchase : MonoBehaviour
         RanInt = Random.Range(1, 5);
 
         int i = (m_CurrentActiveObject = (RanInt >= objects.Length) ? 0 : (m_CurrentActiveObject = RanInt));
-        int oldActiveObject = i;
+        int nextActiveObject = i;
 
         for (int objectIndex = 0; objectIndex < objects.Length; objectIndex++)
         {
-            objects[objectIndex].SetActive(objectIndex == oldActiveObject);
+            objects[objectIndex].SetActive(objectIndex == nextActiveObject);
         }
 
-        m_CurrentActiveObject = oldActiveObject;
+        m_CurrentActiveObject = nextActiveObject;
     }
 
 }

@@ -60,9 +60,9 @@ public class StatsShower : MonoBehaviour
         {
             if (current == null)
                 continue;
-            var mesh = current.GetComponent<MeshRenderer>();
-            if (mesh)
-                if (mesh.isVisible)
+            var meshRenderer = current.GetComponent<MeshRenderer>();
+            if (meshRenderer)
+                if (meshRenderer.isVisible)
                     _drawCalls++;
         }
     }

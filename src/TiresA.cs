@@ -37,14 +37,14 @@ public class TiresA : MonoBehaviour
     public void Activate()
     {
         // 4 with 4 objects wraps to 0, -1 to 3.
-        int m_CurrentActiveObject = this.m_CurrentActiveObject >= objects.Length ? 0 : this.m_CurrentActiveObject < 0 ? objects.Length - 1 : this.m_CurrentActiveObject;
+        int nextActiveObject = m_CurrentActiveObject >= objects.Length ? 0 : m_CurrentActiveObject < 0 ? objects.Length - 1 : m_CurrentActiveObject;
 
         for (int i = 0; i < objects.Length; i++)
         {
-            objects[i].SetActive(i == m_CurrentActiveObject);
+            objects[i].SetActive(i == nextActiveObject);
         }
 
-        this.m_CurrentActiveObject = m_CurrentActiveObject;
+        m_CurrentActiveObject = nextActiveObject;
         PlayerPrefs.SetInt("TiresPref", m_CurrentActiveObject);
     }
 }

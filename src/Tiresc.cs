@@ -38,14 +38,14 @@ public class TiresC : MonoBehaviour
     public void Activate()
     {
         // An index past the end wraps to 0, below 0 to the last.
-        int m_CurrentActiveObject = this.m_CurrentActiveObject >= objects.Length ? 0 : this.m_CurrentActiveObject < 0 ? objects.Length - 1 : this.m_CurrentActiveObject;
+        int nextActiveObject = m_CurrentActiveObject >= objects.Length ? 0 : m_CurrentActiveObject < 0 ? objects.Length - 1 : m_CurrentActiveObject;
 
         for (int i = 0; i < objects.Length; i++)
         {
-            objects[i].SetActive(i == m_CurrentActiveObject);
+            objects[i].SetActive(i == nextActiveObject);
         }
 
-        this.m_CurrentActiveObject = m_CurrentActiveObject;
+        m_CurrentActiveObject = nextActiveObject;
         PlayerPrefs.SetInt("TiresPref", m_CurrentActiveObject);
     }
 }
