@@ -29,8 +29,8 @@ public class Benzin : MonoBehaviour {
     public void Enter(){
         BenzinIntVariable -= 1;
         ZPlayerPrefs.SetInt("Benzin", BenzinIntVariable);
-        BenInt.text = "" + BenzinIntVariable.ToString();
-        BenTop.text = "" + BenzinIntStatic.ToString();
+        BenInt.text = BenzinIntVariable.ToString();
+        BenTop.text = BenzinIntStatic.ToString();
     }
 
     void Start()
@@ -43,8 +43,8 @@ public class Benzin : MonoBehaviour {
         }
 
         BenzinIntVariable = ZPlayerPrefs.GetInt("Benzin");
-        BenInt.text = "" + BenzinIntVariable.ToString();
-        BenTop.text = "" + BenzinIntStatic.ToString();
+        BenInt.text = BenzinIntVariable.ToString();
+        BenTop.text = BenzinIntStatic.ToString();
     }
 
     void Awake()
@@ -94,8 +94,8 @@ public class Benzin : MonoBehaviour {
             MainMenuManager.instance.RefreshCash();
             ZPlayerPrefs.SetInt("Benzin", 10);
             BenzinIntVariable = ZPlayerPrefs.GetInt("Benzin");
-            BenInt.text = "" + BenzinIntVariable.ToString();
-            BenTop.text = "" + BenzinIntStatic.ToString();
+            BenInt.text = BenzinIntVariable.ToString();
+            BenTop.text = BenzinIntStatic.ToString();
         }
         else
         {

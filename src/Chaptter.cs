@@ -223,8 +223,8 @@ public class Chaptter : MonoBehaviour {
 
         if (RcTipeStandart)
         {
-            ChapterButton.instance.StandartPanelText.text = string.Empty + Standart.ToString();
-            ChapterButton.instance.StandartPanelCheckText.text = string.Empty + StandartCheck.ToString();
+            ChapterButton.instance.StandartPanelText.text = Standart.ToString();
+            ChapterButton.instance.StandartPanelCheckText.text = StandartCheck.ToString();
             // Exact equality: if the count steps past the goal, no win is detected.
             if (Standart == StandartCheck)
             {
@@ -254,8 +254,8 @@ public class Chaptter : MonoBehaviour {
                                                 sec);
 
             ChapterButton.instance.TimeTrailPanelText.text = timeText;
-            ChapterButton.instance.StandartPanelCheckText.text = string.Empty + StandartCheck.ToString();
-            ChapterButton.instance.StandartPanelText.text = string.Empty + Standart.ToString();
+            ChapterButton.instance.StandartPanelCheckText.text = StandartCheck.ToString();
+            ChapterButton.instance.StandartPanelText.text = Standart.ToString();
 
             Debug.Log("RcTipeTimeTrail");
             if (Standart == StandartCheck)
@@ -272,10 +272,10 @@ public class Chaptter : MonoBehaviour {
         }
         else if (RcTipeRedLight)
         {
-            ChapterButton.instance.StandartPanelCheckText.text = string.Empty + StandartCheck.ToString();
-            ChapterButton.instance.StandartPanelText.text = string.Empty + Standart.ToString();
-            ChapterButton.instance.RedLightPanelText.text = string.Empty + RedLight.ToString();
-            ChapterButton.instance.RedLightPanelCheckText.text = string.Empty + RedLightCheck.ToString();
+            ChapterButton.instance.StandartPanelCheckText.text = StandartCheck.ToString();
+            ChapterButton.instance.StandartPanelText.text = Standart.ToString();
+            ChapterButton.instance.RedLightPanelText.text = RedLight.ToString();
+            ChapterButton.instance.RedLightPanelCheckText.text = RedLightCheck.ToString();
             if (Standart == StandartCheck)
             {
                 Debug.Log("Result true");
@@ -291,10 +291,10 @@ public class Chaptter : MonoBehaviour {
         }
         else if (RcTipeCrash)
         {
-            ChapterButton.instance.StandartPanelCheckText.text = string.Empty + StandartCheck.ToString();
-            ChapterButton.instance.StandartPanelText.text = string.Empty + Standart.ToString();
-            ChapterButton.instance.CrashPanelText.text = string.Empty + Crash.ToString();
-            ChapterButton.instance.CrashPanelCheckText.text = string.Empty + CrashCheck.ToString();
+            ChapterButton.instance.StandartPanelCheckText.text = StandartCheck.ToString();
+            ChapterButton.instance.StandartPanelText.text = Standart.ToString();
+            ChapterButton.instance.CrashPanelText.text = Crash.ToString();
+            ChapterButton.instance.CrashPanelCheckText.text = CrashCheck.ToString();
             if (Standart == StandartCheck)
             {
                 Debug.Log("ResultTrue");
@@ -312,7 +312,7 @@ public class Chaptter : MonoBehaviour {
         else if (RcTipeXp)
         {
             ChapterButton.instance.StandartPanelCheckText.text = "X";
-            ChapterButton.instance.StandartPanelText.text = string.Empty + Standart.ToString();
+            ChapterButton.instance.StandartPanelText.text = Standart.ToString();
             ChapterButton.instance.RcTipeXpPanelText.text = "XP" + Xp.ToString();
             ChapterButton.instance.RcTipeXpPanelCheckText.text = "XP" + XpCheck.ToString();
             // Reaching or passing the goal wins; the equality part adds nothing.
@@ -327,7 +327,7 @@ public class Chaptter : MonoBehaviour {
         else if (RcTipeCash)
         {
             ChapterButton.instance.StandartPanelCheckText.text = "X";
-            ChapterButton.instance.StandartPanelText.text = string.Empty + Standart.ToString();
+            ChapterButton.instance.StandartPanelText.text = Standart.ToString();
             ChapterButton.instance.RcTipeCashPanelText.text = "$" + Cash.ToString();
             ChapterButton.instance.RcTipeCashPanelCheckText.text = "$" + CashCheck.ToString();
             if (Cash >= CashCheck || Cash == CashCheck)

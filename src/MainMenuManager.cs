@@ -256,7 +256,7 @@ public class MainMenuManager : MonoBehaviour
 
     public void XpRefresh()
     {
-        XPText.text = ZPlayerPrefs.GetInt("XP").ToString() + string.Empty;
+        XPText.text = ZPlayerPrefs.GetInt("XP").ToString();
     }
     void Start()
     {
@@ -276,7 +276,7 @@ public class MainMenuManager : MonoBehaviour
             ZPlayerPrefs.SetInt("FirstCash", 1);
         }
         
-        XPText.text = ZPlayerPrefs.GetInt("XP").ToString() + string.Empty;
+        XPText.text = ZPlayerPrefs.GetInt("XP").ToString();
 
         Diaglog_Exit.gameObject.SetActive(false);
         Diaglog_Settings.gameObject.SetActive(false);

@@ -51,8 +51,7 @@ public class RandomPurchase : MonoBehaviour
     {
         RanInt = Random.Range(1, 5);
 
-        int i = (m_CurrentActiveObject = (RanInt >= objects.Length) ? 0 : (m_CurrentActiveObject = RanInt));
-        int nextActiveObject = i;
+        int nextActiveObject = m_CurrentActiveObject = RanInt >= objects.Length ? 0 : RanInt;
 
         for (int objectIndex = 0; objectIndex < objects.Length; objectIndex++)
         {

@@ -19,7 +19,7 @@ public class Timer : MonoBehaviour
         if (time > 0f)
         {
             time -= Time.deltaTime * Fenrodor;
-            timerText.text = "Time : " + HOUSE.ToString(string.Empty) + ":" + time.ToString("F");
+            timerText.text = "Time : " + HOUSE.ToString() + ":" + time.ToString("F");
         }
     }
 }

@@ -61,7 +61,7 @@ public class nameGenerator : MonoBehaviour
     }
     public void NameScreen()
     {
-  NameText.text = string.Empty + generateName();
+  NameText.text = generateName();
   PlayerPrefs.SetString("ChallOpName", NameText.text);
     }
 }
