@@ -22,8 +22,6 @@ public static ChapterSelect instance;
     public List<Game_Cash> Cash = new List<Game_Cash>();
     public List<Game_Challance> Challance = new List<Game_Challance>();
 
-	static Dictionary<string, int> ta;
-
     /// <summary>
     /// Chapter_Id indexes every mode list, so each list needs an entry at that index or ChapterSel
     /// throws.

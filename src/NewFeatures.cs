@@ -79,7 +79,6 @@ public class NewFeatures : MonoBehaviour {
 	public GameObject FuelPanel;
 	public Text Fuel_PriceText, Fuel_StatusText;
 	public int PriceOfOneLiterFuel = 1;
-	static Action<bool> tf;
 
 	[Header ("Korna")]
 	public UIController HornButton;

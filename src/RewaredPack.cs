@@ -8,7 +8,6 @@ using UnityEngine;
 public class RewaredPack : MonoBehaviour
 	{
 		private int social;
-		private static Dictionary<string, int> te;
 
 	/// <summary>
 	/// EVENT must match a case label exactly, including letter case. A mismatched button string

@@ -9,8 +9,6 @@ public class TuningSelect : MonoBehaviour
 {
     public GameObject Engine, Transmission, Suspensions, Brakes, Tires, Body, SuspensionsMini, CamberMini,SuspensionsBig,CamberBig, TuningPanel, GaragePanel, Banner, arrow;
 
-    static Dictionary<string, int> tb;
-
     private void Start()
     {
         // A missing key reads 0, so the arrow shows until the tuning panel is first opened and
