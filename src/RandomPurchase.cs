@@ -51,7 +51,7 @@ public class RandomPurchase : MonoBehaviour
     {
         RanInt = Random.Range(1, 5);
 
-        int nextActiveObject = m_CurrentActiveObject = RanInt >= objects.Length ? 0 : RanInt;
+        int nextActiveObject = RanInt >= objects.Length ? 0 : RanInt;
 
         for (int objectIndex = 0; objectIndex < objects.Length; objectIndex++)
         {
